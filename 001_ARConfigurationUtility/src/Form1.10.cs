@@ -7,6 +7,7 @@ namespace ARConfigurationUtility
     using System.IO;
     using System.Windows.Forms;
     using Elegant.Ui;
+    using Control = System.Windows.Forms.Control;
 
     public partial class Form1 : System.Windows.Forms.Form
     {

@@ -4,16 +4,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
-using EloProtocolStructures;
-using intelhex;
-using PICkitSLib;
-using dotnetTub;
 using Elegant.Ui;
-using Dundas.Charting.WinControl;
-using Dundas.Charting;
 using Dundas.Gauges.WinControl;
-using Dundas.Gauges;
-using Dundas.Charting.WinControl.ToolTip;
+using Control = System.Windows.Forms.Control;
 
 namespace ARConfigurationUtility
 {
@@ -150,6 +143,14 @@ namespace ARConfigurationUtility
         {
             // A newly loaded page starts at the top, so the stored offset is reset to match it.
             m_browser_total_scroll_Y = 0;
+            HtmlDocument doc = webBrowser1.Document;
+            if (doc == null)
+                return;
+            doc.ContextMenuShowing += htmlDoc_ContextMenuShowing;
+            doc.MouseMove += htmlDoc_MouseMove;
+            doc.MouseDown += htmlDoc_MouseDown;
+            doc.MouseUp += htmlDoc_MouseUp;
+            doc.Click += htmlDoc_Click;
         }
 
         private void textBox_Address_KeyDown(object sender, KeyEventArgs e)

@@ -711,7 +711,7 @@ namespace ARConfigurationUtility
             PICTURE,
             EQUALIZER,
             POS,
-            SALES
+            SALES, DEFAULT, IDLE, TOUCH, TOUCH_CALIBRATION
         };
 
         private enum EQUALIZER_POINTER_DIRECTION
@@ -732,7 +732,7 @@ namespace ARConfigurationUtility
         {
             SLIDE_VIEWER,
             MAXIMIZED,
-            SLIDE_SHOW
+            SLIDE_SHOW, SPOTLIGHT_VIEW
         };
 
         /// <summary>
@@ -804,7 +804,7 @@ namespace ARConfigurationUtility
 
         }
 
-        public enum PEN_MODE { DOWN, MOVE, UP, NONE };
+        public enum PEN_MODE { DOWN, MOVE, UP, NONE, IDLE };
 
     }
 }

@@ -31,8 +31,8 @@ namespace ARConfigurationUtility
 
             // Both AR1100 flags are cleared so that check_if_ar1000_attached does not take its
             // early return meant for a USB mouse.
-            this.m_AR1100_is_a_digitizer = false;
-            this.m_AR1100_is_a_mouse = false;
+            m_AR1100_is_a_digitizer = false;
+            m_AR1100_is_a_mouse = false;
 
             if (m_wizard_is_displayed)
             {
@@ -46,7 +46,7 @@ namespace ARConfigurationUtility
 
             // A PICkit Serial that was already attached has its comm threads stopped before the
             // DLL and device are set up again.
-            if (this.m_PKS_attached)
+            if (m_PKS_attached)
             {
                 // our PKSA is about to disappear
                 PICkitS.Basic.Terminate_Comm_Threads();
@@ -116,8 +116,8 @@ namespace ARConfigurationUtility
                 // raised for this.
                 if (PICkitS.Bootloader.Retrieve_BL_FW_Version_Cmd(ref pksa_BL_fw_version))
                 {
-                    this.m_pksa_in_bl_mode = true;
-                    if (!this.m_firmware_is_displayed)
+                    m_pksa_in_bl_mode = true;
+                    if (!m_firmware_is_displayed)
                     {
                         string help;
 
@@ -137,7 +137,7 @@ namespace ARConfigurationUtility
                 }
                 else
                 {
-                    this.m_pksa_in_bl_mode = false;
+                    m_pksa_in_bl_mode = false;
 
                     pksaFWString = "";
 

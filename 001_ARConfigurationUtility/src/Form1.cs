@@ -12,7 +12,6 @@ using System.Runtime.ExceptionServices;
 using Tub;
 using Dundas.Gauges.WinControl;
 using Elegant.Ui;
-using HWP;
 
 namespace ARConfigurationUtility
 {

@@ -66,6 +66,31 @@ namespace ARConfigurationUtility
             W8,
             Unknown
         }
+        /// <summary>
+        /// Codes the AR1100 path (USB, RS232) passes to update_comm_status.
+        /// </summary>
+        public static class COMM_STATUS
+        {
+            public const int DEVICE_ERROR = 6, COMM_ERROR = 6;  // failed communication with AR1100
+            public const int LOOKING = 7, DEVICE_FOUND = 7;     // USB established - checking AR1100
+            public const int DEVICE_OK = 8;                     // AR1100 established
+            public const int COMM_SUCCESS = 9;                  // serial port established - checking AR1100
+        }
+        /// <summary>
+        /// Codes the PKSA path passes to update_comm_status; check_if_ar1000_attached reports the
+        /// AR1100 result on the same codes 2 and 3.
+        /// </summary>
+        public enum E_WIZARD_STATE
+        {
+            SEARCHING_FOR_PKSA = 0,     // PKSA failed (not found)
+            PROGRESS = 1,
+            SEARCHING_FOR_AR1000 = 1,   // PKSA OK, checking AR1000
+            NO_AR1000 = 2,
+            NO_LEGACY_AR1000 = 2,       // AR1000 / AR1100 failed
+            AR1000_WITH_EEPROM = 3,
+            AR1000_WITHOUT_EEPROM = 3,  // AR1000 / AR1100 OK
+            FAILED = 4                  // error, detail in the Transactions window
+        }
 
         /// <summary>
         /// Every selection starts as Unknown and is reset by the page that asks for it.
