@@ -327,9 +327,10 @@ namespace PICkitS
 			t.Start();
 		}
 
+		// Arrival and removal of VID 04D8 PID 0036 go to the windows registered for device notifications.
 		static void Announce(bool arrived)
 		{
-			// Arrival/removal of VID 04D8 PID 0036 reach the program through the shared device-notification bus.
+			DeviceNotifications.Send(0x04D8, 0x0036, arrived);
 		}
 
 		internal static string Hex(byte[] data, int count)
