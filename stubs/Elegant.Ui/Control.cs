@@ -12,11 +12,13 @@ namespace Elegant.Ui
 {
 	public class Control : WinControl
 	{
+		// Background of the library's surfaces (ribbon, panels, status bar), which do not take the form's colour.
+		internal static readonly Color Face = Color.FromArgb(219, 231, 245);
 		private ScreenTipInfo screenTip;
 
 		public Control()
 		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 		}
 
 		public string Id { get; set; }

@@ -131,6 +131,13 @@ namespace Elegant.Ui
 				OnClick(EventArgs.Empty);
 		}
 
+		// A quick second click counts as a click too.
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			base.OnDoubleClick(e);
+			OnClick(e);
+		}
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
@@ -262,6 +269,12 @@ namespace Elegant.Ui
 				OnClick(EventArgs.Empty);
 		}
 
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			base.OnDoubleClick(e);
+			OnClick(e);
+		}
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
@@ -372,12 +385,15 @@ namespace Elegant.Ui
 	public class LabeledEditor : Control
 	{
 		private readonly WinControl editor;
+		private readonly int buttonWidth;
 		private string labelText, labelAreaWidthTemplate;
 		private int textEditorWidth;
 
-		internal LabeledEditor(WinControl editor)
+		// buttonWidth: what the editor needs beside its text area (spin or drop-down button).
+		internal LabeledEditor(WinControl editor, int buttonWidth)
 		{
 			this.editor = editor;
+			this.buttonWidth = buttonWidth;
 			SetStyle(ControlStyles.Selectable, false);
 			editor.TextChanged += (s, e) => OnTextChanged(e);
 			Controls.Add(editor);
@@ -429,6 +445,11 @@ namespace Elegant.Ui
 			}
 		}
 
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			return new Size(LabelWidth + (textEditorWidth > 0 ? textEditorWidth + buttonWidth : editor.Width), Height > 0 ? Height : 22);
+		}
+
 		protected override void OnGotFocus(EventArgs e)
 		{
 			base.OnGotFocus(e);
@@ -440,8 +461,8 @@ namespace Elegant.Ui
 			base.OnLayout(e);
 			int x = LabelWidth;
 			int w = Width - x;
-			if (textEditorWidth > 0 && textEditorWidth < w)
-				w = textEditorWidth;
+			if (textEditorWidth > 0 && textEditorWidth + buttonWidth < w)
+				w = textEditorWidth + buttonWidth;
 			editor.SetBounds(x, Math.Max(0, (Height - editor.Height) / 2), w, editor.Height);
 		}
 
@@ -462,7 +483,7 @@ namespace Elegant.Ui
 		{
 		}
 
-		private TextBox(System.Windows.Forms.TextBox box) : base(box)
+		private TextBox(System.Windows.Forms.TextBox box) : base(box, 0)
 		{
 			this.box = box;
 		}
@@ -496,7 +517,7 @@ namespace Elegant.Ui
 		{
 		}
 
-		private ComboBox(System.Windows.Forms.ComboBox box) : base(box)
+		private ComboBox(System.Windows.Forms.ComboBox box) : base(box, 20)
 		{
 			this.box = box;
 			box.SelectedIndexChanged += (s, e) => { if (SelectedIndexChanged != null) SelectedIndexChanged(this, e); };
@@ -572,7 +593,7 @@ namespace Elegant.Ui
 		{
 		}
 
-		private NumericUpDown(System.Windows.Forms.NumericUpDown box) : base(box)
+		private NumericUpDown(System.Windows.Forms.NumericUpDown box) : base(box, 20)
 		{
 			this.box = box;
 			box.ValueChanged += (s, e) => { if (ValueChanged != null) ValueChanged(this, e); };
@@ -612,5 +633,10 @@ namespace Elegant.Ui
 
 	public class Panel : Control
 	{
+		public Panel()
+		{
+			BackColor = Face;
+			ForeColor = SystemColors.ControlText;
+		}
 	}
 }

@@ -16,6 +16,11 @@ namespace Elegant.Ui
 	{
 		private ToolStripDropDown dropDown;
 
+		public Popup()
+		{
+			BackColor = Face;
+		}
+
 		public PopupPlacementMode PlacementMode { get; set; }
 
 		internal void Open(WinControl owner)
@@ -25,14 +30,15 @@ namespace Elegant.Ui
 				dropDown = new ToolStripDropDown { Padding = Padding.Empty };
 				dropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty });
 			}
+			Font = owner.Font;
+			MinimumSize = new Size(owner.Width, 0);
 			Size = GetPreferredSize(Size);
-			if (PlacementMode == PopupPlacementMode.ScreenCenter)
-			{
-				Rectangle s = Screen.FromControl(owner).WorkingArea;
-				dropDown.Show(new Point(s.Left + (s.Width - Width) / 2, s.Top + (s.Height - Height) / 2));
-			}
-			else
-				dropDown.Show(owner, new Point(0, PlacementMode == PopupPlacementMode.Bottom ? owner.Height : 0));
+			dropDown.Show(owner, new Point(0, PlacementMode == PopupPlacementMode.Bottom ? owner.Height : 0));
+		}
+
+		protected override void OnPaintForeground(PaintEventArgs e)
+		{
+			ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
 		}
 
 		internal void Close()
@@ -60,10 +66,10 @@ namespace Elegant.Ui
 
 		public override Size GetPreferredSize(Size proposedSize)
 		{
-			int w = 100, h = 4;
+			int w = Math.Max(100, MinimumSize.Width), h = 4;
 			foreach (WinControl c in Controls)
 			{
-				w = Math.Max(w, c.Width + 4);
+				w = Math.Max(w, c.GetPreferredSize(Size.Empty).Width + 4);
 				h += c.Height;
 			}
 			return new Size(w, h);

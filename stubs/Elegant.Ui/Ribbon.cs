@@ -48,7 +48,7 @@ namespace Elegant.Ui
 		public Ribbon()
 		{
 			tabPages = new RibbonTabPageCollection(this);
-			BackColor = Color.FromArgb(219, 231, 245);
+			BackColor = Face;
 			ForeColor = SystemColors.ControlText;
 			applicationButton.SetBounds(3, 3, 42, 42);
 			helpButton.Size = new Size(24, 22);
@@ -248,6 +248,8 @@ namespace Elegant.Ui
 			page.Header = new Ribbon.TabHeader(page);
 			ribbon.Controls.Add(page.Header);
 			ribbon.Controls.Add(page);
+			// Headers stay on top of every page, hidden ones too (never laid out, they may still cover the header strip).
+			page.Header.BringToFront();
 			ribbon.ShowPages();
 		}
 
@@ -367,7 +369,7 @@ namespace Elegant.Ui
 			{
 				if (Visible && !c.Visible)
 					continue;
-				Size s = c.Width > 0 && c.Height > 0 ? c.Size : c.GetPreferredSize(Size.Empty);
+				Size s = c.Width > 0 && c.Height > 0 && !(c is LabeledEditor) ? c.Size : c.GetPreferredSize(Size.Empty);
 				ButtonBase b = c as ButtonBase;
 				if (b != null && b.IsLarge || c is Gallery)
 					s = new Size(c.GetPreferredSize(Size.Empty).Width, contentHeight - 2);
@@ -582,7 +584,7 @@ namespace Elegant.Ui
 	{
 		public StatusBar()
 		{
-			BackColor = Color.FromArgb(219, 231, 245);
+			BackColor = Face;
 			ForeColor = SystemColors.ControlText;
 		}
 
