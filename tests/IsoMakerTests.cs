@@ -60,25 +60,7 @@ public class IsoMakerTests : IDisposable
 	// Runs a handler of Form1; message boxes it shows are recorded and closed, save dialogs are answered with Save.
 	void Click(string handler)
 	{
-		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
-				{
-					FieldInfo text = open.GetType().GetField("msgbox_text", Any);
-					if (text != null)
-						messages.Add((string)text.GetValue(open));
-					System.Windows.Forms.Button save = open.Controls.OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text == "Save");
-					if (save != null)
-						save.PerformClick();
-					else
-						open.Close();
-				}
-			};
-			timer.Start();
-			typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty });
-		}
+		TestSupport.AnswerDialogs(() => typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty }), messages);
 	}
 
 	static string Run(string program, string args)

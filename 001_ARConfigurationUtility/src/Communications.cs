@@ -3451,7 +3451,7 @@ namespace ARConfigurationUtility
             {
                 FileVersionInfo myFileVersionInfo;
                 string tempString = Application.StartupPath;
-                tempString += "\\PICkitS.dll";
+                tempString = Path.Combine(tempString, "PICkitS.dll");
                 // The DLL is looked for only next to the executable. When it is missing, false is
                 // returned and the ref outputs are left as passed in.
                 if (File.Exists(tempString) == true)
@@ -3481,7 +3481,7 @@ namespace ARConfigurationUtility
             {
                 FileVersionInfo myFileVersionInfo;
                 string tempString = Application.StartupPath;
-                tempString += "\\Tub.dll";
+                tempString = Path.Combine(tempString, "Tub.dll");
                 if (File.Exists(tempString) == true)
                 {
                     result = true;
@@ -3509,7 +3509,7 @@ namespace ARConfigurationUtility
             {
                 FileVersionInfo myFileVersionInfo;
                 string tempString = Application.StartupPath;
-                tempString += "\\ARConfigurationUtility.exe";
+                tempString = Path.Combine(tempString, "ARConfigurationUtility.exe");
                 if (File.Exists(tempString) == true)
                 {
                     result = true;

@@ -434,7 +434,7 @@ namespace ARConfigurationUtility
 				{ dataGridView_Data.Rows[i].Height = m_COL_HEIGHT; }
 			
 			dataGridView_Data.GridColor	= System.Drawing.SystemColors.ScrollBar;
-			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle(dataGridView_Data.DefaultCellStyle);
 			dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Info;
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.Transparent;
 			dataGridViewCellStyle1.SelectionForeColor = System.Drawing.Color.Yellow;

@@ -1067,7 +1067,7 @@ namespace ARConfigurationUtility
                     // participating hex files.  All other hex files
                     // in this update have the same prefix.
                     int index = temp_file_name.LastIndexOf("BOOT.HEX");
-                    Firmware_File_Root = temp_file_name.Substring(0, index);
+                    Firmware_File_Root = OpenFileDialog_ReadUserFile.FileName.Substring(0, index);
                     // Check to see if the A hex file exists.
                     if (File.Exists(Firmware_File_Root + "A.HEX") == false)
                     {
@@ -1128,7 +1128,7 @@ namespace ARConfigurationUtility
                         string temp_str = String.Format("Boot partial image, write mode 1 - attempt {0}",ii+1);
                         Communications.display_status_string(false, Color.Blue, temp_str);
                         a_result = Boot_Partial_Image(1,
-                                            temp_file_name,
+                                            OpenFileDialog_ReadUserFile.FileName,
                                             true, device_id);
                     }
                     if (a_result == false)

@@ -129,7 +129,7 @@ namespace ARConfigurationUtility
         private void button_Home_Click(object sender, EventArgs e)
         {
             // The help home page is read from the Help folder beside the executable.
-            webBrowser1.Navigate(System.Windows.Forms.Application.StartupPath + "\\Help\\Overview.html");
+            webBrowser1.Navigate(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Help", "Overview.html"));
         }
 
         private void webBrowser1_Navigated(object sender, WebBrowserNavigatedEventArgs e)

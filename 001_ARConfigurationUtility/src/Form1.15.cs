@@ -711,7 +711,7 @@ namespace ARConfigurationUtility
             PICTURE,
             EQUALIZER,
             POS,
-            SALES, DEFAULT, IDLE, TOUCH, TOUCH_CALIBRATION
+            SALES, TOUCH_CALIBRATION, DEFAULT = CONFIG, IDLE = CONFIG, TOUCH = CONFIG
         };
 
         private enum EQUALIZER_POINTER_DIRECTION
@@ -804,7 +804,7 @@ namespace ARConfigurationUtility
 
         }
 
-        public enum PEN_MODE { DOWN, MOVE, UP, NONE, IDLE };
+        public enum PEN_MODE { DOWN, MOVE, UP, NONE, IDLE = DOWN };
 
     }
 }

@@ -610,7 +610,7 @@ namespace ARConfigurationUtility
             {
                 // Any failure to load the help page is ignored, so a missing Help folder does not
                 // stop startup.
-                webBrowser1.Navigate(Application.StartupPath + @"\Help\Overview.html");
+                webBrowser1.Navigate(Path.Combine(Application.StartupPath, "Help", "Overview.html"));
             }
             catch { };
             #endregion

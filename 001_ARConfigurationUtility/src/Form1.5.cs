@@ -51,7 +51,7 @@ namespace ARConfigurationUtility
                     uint pcbSize = 0;
                     // Entry i sits at base + i * dwSize in the unmanaged array.
                     RAWINPUTDEVICELIST rid = (RAWINPUTDEVICELIST)Marshal.PtrToStructure(
-                    new IntPtr((pRawInputDeviceList.ToInt32() + (dwSize * (i)))),
+                    new IntPtr((pRawInputDeviceList.ToInt64() + (dwSize * (i)))),
                     typeof(RAWINPUTDEVICELIST));
 
                     // 0x20000007 = RIDI_DEVICENAME

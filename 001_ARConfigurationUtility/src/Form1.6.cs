@@ -337,7 +337,7 @@ namespace ARConfigurationUtility
                     // Now let's find the default register settings file, if one exists
                     if (Communications.GetFWVersion() == 0x1000)
                     {
-                        m_latest_default_profile_filename = Application.StartupPath + "\\V1000-9519.csv";
+                        m_latest_default_profile_filename = Path.Combine(Application.StartupPath, "V1000-9519.csv");
                     }
                     else if (Communications.GetFWVersion() >= 0x1004)
                     {

@@ -44,7 +44,7 @@ namespace ARConfigurationUtility
             richTextBox1.Clear();
             // Any failure to load, not only a missing file, replaces the pane's contents with the
             // error text.
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Intro.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Intro.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text;}
         }
 
@@ -109,13 +109,13 @@ namespace ARConfigurationUtility
 
         private void linkLabel_Config_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Configuration.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Configuration.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Home_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Intro.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Intro.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
@@ -134,7 +134,7 @@ namespace ARConfigurationUtility
             richTextBox1.Clear();
             // Lets the cleared box repaint before the device queries below run on this thread.
             Application.DoEvents();
-            try { license_rtf.LoadFile(Application.StartupPath + "\\Help\\License.rtf", RichTextBoxStreamType.RichText); }
+            try { license_rtf.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "License.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text;}
 
             if (Communications.get_GUI_info(ref gui_version))
@@ -260,61 +260,61 @@ namespace ARConfigurationUtility
 
         private void linkLabel_EEPROM_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\EEPROM.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "EEPROM.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Options_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Options.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Options.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Trans_Window_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Transactions Window.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Transactions Window.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Scripts_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Scripts.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Scripts.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Wizard_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Wizard.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Wizard.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_PKSA_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\PKSA.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "PKSA.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Commands_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Commands.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Commands.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Demonstration_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Demonstration.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Demonstration.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_Diagnostics_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Diagnostics.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Diagnostics.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
 
         private void linkLabel_KeyboardShortcuts_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            try { richTextBox1.LoadFile(Application.StartupPath + "\\Help\\Keyboard Shortcuts.rtf", RichTextBoxStreamType.RichText); }
+            try { richTextBox1.LoadFile(System.IO.Path.Combine(Application.StartupPath, "Help", "Keyboard Shortcuts.rtf"), RichTextBoxStreamType.RichText); }
             catch { richTextBox1.Text = m_error_text; }
         }
     }

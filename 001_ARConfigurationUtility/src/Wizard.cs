@@ -1386,7 +1386,7 @@ namespace ARConfigurationUtility
                     {
                         // Profile files are read from the program folder under the bare name that
                         // CsvFinder returns.
-                        String s = Application.StartupPath + "\\" + m_profile_to_be_loaded;
+                        String s = System.IO.Path.Combine(Application.StartupPath, m_profile_to_be_loaded);
                         // A parse failure skips the write, and a failed write skips the power
                         // cycle. Neither stops the move to step 9.
                         if (Communications.parse_file_into_eeprom_array(s) == true)
@@ -2446,7 +2446,7 @@ namespace ARConfigurationUtility
         /// </summary>
         private object[] CsvFinder()
         {
-            String[] csv_list = System.IO.Directory.GetFiles(Application.StartupPath + "\\", "*.csv");
+            String[] csv_list = System.IO.Directory.GetFiles(Application.StartupPath, "*.csv");
             for (int k = 0; k < csv_list.Length; k++)
             {
                 // This strips the folder and its trailing backslash so that only the file name

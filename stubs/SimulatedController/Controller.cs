@@ -517,6 +517,10 @@ namespace SimulatedController
             {
                 Send(new byte[] { (byte)(down ? 0x81 : 0x80), (byte)(x & 0x7F), (byte)(x >> 7), (byte)(y & 0x7F), (byte)(y >> 7) });
             }
+            else
+            {
+                RawInput.Touch(down, x, y);
+            }
             return false;
         }
     }

@@ -31,6 +31,7 @@ namespace SimulatedController
             {
                 return;
             }
+            RawInput.Enumerated(vid, pid, arrived);
             string path = string.Format("\\\\?\\HID#VID_{0:X4}&PID_{1:X4}#7&1A2B3C4D&0&0000#{{4d1e55b2-f16f-11cf-88cb-001111000030}}", vid, pid);
             for (int i = 0; i < count; i++)
             {
@@ -45,7 +46,7 @@ namespace SimulatedController
         [DllImport("user32stub")]
         static extern int StubGetNotificationWindows([Out] IntPtr[] windows, int max);
 
-        static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic,
+        internal static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic,
             null, new Type[] { typeof(Message).MakeByRefType() }, null);
         static readonly FieldInfo creatorThread = typeof(Control).GetField("creator_thread", BindingFlags.Instance | BindingFlags.NonPublic);
 

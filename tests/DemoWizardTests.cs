@@ -1,0 +1,430 @@
+// Tests of part 001's demo tabs and setup wizard: a real Form1 started in USB mode (simulated controller) under Xvfb,
+// driven through the program's own handlers; touches come from the simulated controller's touch file.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using ARConfigurationUtility;
+using Dundas.Gauges.WinControl;
+using Xunit;
+
+// Reaches controls and fields by name and acts as the user would on them.
+static class Drive
+{
+	const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+	static MemberInfo Member(Type t, string name)
+	{
+		for (; t != null; t = t.BaseType)
+		{
+			MemberInfo m = (MemberInfo)t.GetField(name, Any | BindingFlags.DeclaredOnly) ?? t.GetProperty(name, Any | BindingFlags.DeclaredOnly);
+			if (m != null)
+				return m;
+		}
+		throw new MissingMemberException(name);
+	}
+
+	// A field or property of an object, or a static one when o is a Type.
+	public static T Get<T>(object o, string name)
+	{
+		Type t = o as Type ?? o.GetType();
+		object target = o is Type ? null : o;
+		MemberInfo m = Member(t, name);
+		return (T)(m is FieldInfo ? ((FieldInfo)m).GetValue(target) : ((PropertyInfo)m).GetValue(target));
+	}
+
+	public static void Set(object o, string name, object value)
+	{
+		Type t = o as Type ?? o.GetType();
+		FieldInfo f = (FieldInfo)Member(t, name);
+		f.SetValue(o is Type ? null : o, f.FieldType.IsEnum ? Enum.ToObject(f.FieldType, value) : value);
+	}
+
+	public static object Call(object o, string method, params object[] args)
+	{
+		return o.GetType().GetMethod(method, Any).Invoke(o, args);
+	}
+
+	// A click as the control gets it from the mouse (handlers that ignore EventArgs.Empty still run).
+	public static void Click(Control c)
+	{
+		typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { new EventArgs() });
+		Application.DoEvents();
+	}
+
+	public static void Click(object form, string control)
+	{
+		Click(Get<Control>(form, control));
+	}
+
+	// Pumps the UI until the condition holds or the time is up.
+	public static bool Until(Func<bool> condition, int ms = 10000)
+	{
+		DateTime end = DateTime.Now.AddMilliseconds(ms);
+		while (!condition() && DateTime.Now < end)
+		{
+			Application.DoEvents();
+			Thread.Sleep(20);
+		}
+		return condition();
+	}
+
+	// Touches for the simulated controller ("D x y" pen down, "U x y" pen up, 0..4095), read from its touch file.
+	public static void Touch(string lines)
+	{
+		string file = Environment.GetEnvironmentVariable("AR_TOUCH_FILE");
+		File.AppendAllText(string.IsNullOrEmpty(file) ? Path.Combine(Environment.CurrentDirectory, "touches.txt") : file, lines);
+	}
+
+	// Mouse down on a ribbon tab's header, as the user clicks it.
+	public static void Tab(Form1 form, string page)
+	{
+		object ribbon = Get<object>(form, "ribbon1");
+		Control header = Get<Control>(Get<object>(form, page), "Header");
+		ribbon.GetType().GetMethod("HeaderMouseDown", Any).Invoke(ribbon, new object[] { new Point(header.Left + 5, header.Top + 5), Get<object>(form, page) });
+		Application.DoEvents();
+	}
+
+	// Runs a test's steps on the form's UI thread; waits in them pump that thread.
+	public static void On(Form form, Action steps)
+	{
+		form.Invoke(steps);
+	}
+
+	// Ctrl held down while the command panel's title is right-clicked.
+	public static void Expert(Form1 form)
+	{
+		typeof(Control).GetMethod("OnKeyDown", Any, null, new[] { typeof(KeyEventArgs) }, null).Invoke(form, new object[] { new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+		typeof(Control).GetMethod("OnMouseDown", Any).Invoke(Get<Control>(form, "label_Commands"), new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+		typeof(Control).GetMethod("OnKeyUp", Any, null, new[] { typeof(KeyEventArgs) }, null).Invoke(form, new object[] { new KeyEventArgs(Keys.ControlKey) });
+	}
+
+	public static T Setting<T>(string name)
+	{
+		object settings = typeof(Form1).Assembly.GetType("ARConfigurationUtility.Properties.Settings").GetProperty("Default").GetValue(null);
+		return (T)settings.GetType().GetProperty(name).GetValue(settings);
+	}
+
+	public static void Key(Form1 form, Keys keys)
+	{
+		typeof(Form1).GetMethod("ProcessCmdKey", Any).Invoke(form, new object[] { Message.Create(form.Handle, 0x104, IntPtr.Zero, IntPtr.Zero), keys });
+		Application.DoEvents();
+	}
+}
+
+public sealed class DemoFixture : IDisposable
+{
+	public readonly Form1 Form = Part001.Start(3);
+
+	public void Dispose()
+	{
+		Part001.Stop(Form);
+	}
+}
+
+public class DemoWizardTests : IClassFixture<DemoFixture>
+{
+	readonly Form1 form;
+
+	public DemoWizardTests(DemoFixture fixture)
+	{
+		form = fixture.Form;
+		Drive.Set(typeof(Form1).Assembly.GetType("ARConfigurationUtility.Communications"), "m_CommMode", 3);
+	}
+
+	static string Plain(string s)
+	{
+		return Regex.Replace(s, "\\s", "");
+	}
+
+	// Ribbon controls of a group that carry the given colour as their tag.
+	Control ColourButton(string group, Color colour)
+	{
+		return Drive.Get<Control>(form, group).Controls.Cast<Control>().First(c => colour.Equals(c.Tag));
+	}
+
+	[Fact]
+	public void ScribbleDrawsTouchesWithChosenPenAndClears()
+	{
+		Drive.On(form, () =>
+		{
+			// As Program.Main does: the ribbon's line width commands run the program's handlers.
+			Assembly asm = typeof(Form1).Assembly;
+			foreach (string c in new[] { "Increase", "Decrease" })
+			{
+				object command = Drive.Get<object>(asm.GetType("ARConfigurationUtility.ApplicationCommands"), c + "PenThickness");
+				EventInfo ev = command.GetType().GetEvent("Executed");
+				if (Drive.Get<Delegate>(command, "Executed") == null)
+					ev.AddEventHandler(command, Delegate.CreateDelegate(ev.EventHandlerType,
+						asm.GetType("ARConfigurationUtility.Program").GetMethod(c + "PenThickness_Executed", BindingFlags.Static | BindingFlags.NonPublic)));
+			}
+
+			Drive.Tab(form, "DrawDemo");
+			Assert.True(Drive.Get<Control>(form, "panel_Scribble").Visible);
+			Control bar = Drive.Get<Control>(form, "progressBar_Status");
+			Assert.True(bar.Visible);
+			Func<int> thickness = () => Drive.Get<int>(asm.GetType("ARConfigurationUtility.Program"), "PenThickness");
+			int width = thickness();
+			Drive.Click(form, "button2");
+			Drive.Click(form, "button2");
+			Drive.Click(form, "button3");
+			Assert.Equal(Math.Min(40, width + 4) - 2, thickness());
+			Assert.Equal((int)(thickness() / 40.0 * 100), Drive.Get<int>(bar, "Value"));
+
+			Drive.Click(ColourButton("PenColorGroup", Color.Blue));
+			Drive.Click(ColourButton("DrawingGroup", Color.LightGreen));
+			Assert.Equal(Color.LightGreen, Drive.Get<Control>(form, "panel_Scribble").BackColor);
+
+			int stroke = Form1.m_scribble_index;
+			Drive.Touch("D 1000 2000\nD 1000 2000\nD 1400 2200\nD 1800 2400\nD 2200 2600\nU 2200 2600\n");
+			Assert.True(Drive.Until(() => Form1.m_scribble_index > stroke), "the stroke did not end");
+			ArrayList points = Drive.Get<ArrayList[]>(form, "m_scribble_pointlist")[stroke];
+			Assert.True(points.Count >= 3, points.Count + " points drawn");
+			Pen pen = Form1.m_scribble_pen[stroke];
+			Assert.Equal(Color.Blue.ToArgb(), pen.Color.ToArgb());
+			Assert.Equal(thickness(), (int)pen.Width);
+
+			Drive.Click(form, "button8");
+			Assert.Equal(0, Form1.m_scribble_index);
+			Assert.Empty(points);
+
+			Drive.Click(form, "button_Full_Screen");
+			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+			Assert.Equal(DockStyle.None, Drive.Get<Control>(form, "panel_Scribble").Dock);
+			Drive.Click(form, "button_Full_Screen_Back");
+			Assert.NotEqual(FormBorderStyle.None, form.FormBorderStyle);
+			Assert.Equal(DockStyle.Fill, Drive.Get<Control>(form, "panel_Scribble").Dock);
+		});
+	}
+
+	[Fact]
+	public void EqualizerSpectrumFollowsVolumeAndSliders()
+	{
+		Drive.On(form, () =>
+		{
+			Drive.Tab(form, "EqualizerDemo");
+			Assert.True(Drive.Get<Control>(form, "panel_Equalizer").Visible);
+			Assert.True(Drive.Get<System.Windows.Forms.Timer>(form, "timer_Equalizer").Enabled);
+			GaugeContainer low = Drive.Get<GaugeContainer>(form, "gaugeContainer_Low");
+			low.LinearGauges[0].Pointers[0].Value = 100;
+			Drive.Call(form, "gaugeContainer_Low_PointerPositionChange", low, new PointerPositionChangeArg());
+			Drive.Get<GaugeContainer>(form, "gaugeContainer_Volume").LinearGauges[0].Pointers[0].Value = 20;
+			// Each tick puts the bars of a band near the volume (20 +/- 7), scaled by the band's slider.
+			LinearGauge[] bars = Drive.Get<GaugeContainer>(form, "gaugeContainer_Freq").LinearGauges.ToArray();
+			Assert.True(Drive.Until(() => bars.Skip(5).Take(5).All(b => b.Pointers[0].Value >= 13 && b.Pointers[0].Value < 27)
+				&& bars.Take(5).All(b => b.Pointers[0].Value >= 3 && b.Pointers[0].Value < 9)), "spectrum does not follow");
+		});
+	}
+
+	[Fact]
+	public void PointOfSaleRingsUpItemsKeypadEntriesAndTax()
+	{
+		Drive.On(form, () =>
+		{
+			Drive.Tab(form, "POSDemo");
+			Assert.True(Drive.Get<Control>(form, "panel_POS").Visible);
+			Control receipt = Drive.Get<Control>(form, "richTextBox_food_items");
+			Drive.Click(form, "button11");
+			Drive.Click(form, "button6");
+			Drive.Click(form, "button16");
+			Assert.Contains("Wrench:$5.29Sub-Total:$10.28Tax@8.25%:$0.85Total:$11.13", Plain(receipt.Text));
+			foreach (string key in new[] { "1", "2", "dec", "5", "dec" })
+				Drive.Click(form, "button_Num" + key);
+			Assert.StartsWith("Item:$12.5Hammer", Plain(receipt.Text));
+			Drive.Click(form, "button_NumEnter");
+			Drive.Click(form, "button_Num3");
+			Drive.Click(form, "button_NumCL");
+			Assert.Equal("Item:$12.50Hammer:$4.99Wrench:$5.29Sub-Total:$22.78Tax@8.25%:$1.88Total:$24.66", Plain(receipt.Text));
+			Drive.Click(form, "button11");
+			Assert.Equal("", receipt.Text);
+		});
+	}
+
+	[Fact]
+	public void KeyboardShortcutsReadOffsetAndSwitchTouch()
+	{
+		Drive.On(form, () =>
+		{
+			Func<Keys, string> press = keys =>
+			{
+				int start = Part001.Log(form).Length;
+				Drive.Key(form, keys);
+				return Part001.Log(form).Substring(start);
+			};
+			Assert.Contains("Start Address of 0x20 read.", press(Keys.Alt | Keys.G));
+			string log = press(Keys.Alt | Keys.O);
+			Assert.True(log.Contains("Touch Disable cmd sent") && !log.Contains("Touch Enable"), log);
+			Assert.Contains("Touch Enable cmd sent", press(Keys.Alt | Keys.T));
+		});
+	}
+
+	[Fact]
+	public void CommandPanelViewsAndExpertMode()
+	{
+		Drive.On(form, () =>
+		{
+			Drive.Tab(form, "Config");
+			Control ribbon = Drive.Get<Control>(form, "ribbon1");
+			Drive.Click(form, "radioButton_Diagnostic");
+			Assert.False(Drive.Get<bool>(ribbon, "Minimized"));
+			Assert.Equal("Toggle &Power", Drive.Get<Control>(form, "button_Toggle_Power").Text);
+			Assert.True(Drive.Get<Control>(form, "button_Read_Offset").Visible);
+			Drive.Click(form, "radioButton_Basic");
+			Assert.True(Drive.Get<bool>(ribbon, "Minimized"));
+			Assert.Equal("Start &Wizard", Drive.Get<Control>(form, "button_Toggle_Power").Text);
+			Assert.False(Drive.Get<Control>(form, "button_Read_Offset").Visible);
+			Drive.Expert(form);
+			Assert.True(Drive.Get<bool>(typeof(Form1), "m_expert_mode"));
+			Assert.Contains("Expert Mode set", Part001.Log(form));
+		});
+	}
+
+	Form OpenWizard()
+	{
+		Drive.Click(form, "button_Wizard");
+		Form wizard = Drive.Get<Form>(form, "m_wizard");
+		Assert.Equal("Welcome", wizard.Text);
+		return wizard;
+	}
+
+	// Presses Next (or Back) and returns the page title.
+	static string Next(Form wizard, string button = "button_Next")
+	{
+		Assert.True(Drive.Get<Control>(wizard, button).Enabled, wizard.Text);
+		Drive.Click(wizard, button);
+		return wizard.Text;
+	}
+
+	static void Choose(Form wizard, params string[] choices)
+	{
+		foreach (string c in choices)
+			Drive.Click(wizard, c);
+	}
+
+	// Step 8 checks the link in the background; Next comes alive once the controller answered.
+	static void CommunicationVerified(Form wizard)
+	{
+		Assert.Equal("Communication", wizard.Text);
+		Assert.True(Drive.Until(() => Drive.Get<Control>(wizard, "button_Next").Enabled, 20000), Drive.Get<Control>(wizard, "label_Instructions").Text);
+		Assert.True(Drive.Get<bool>(Drive.Get<object>(wizard, "checkBox_AR1000"), "Checked"));
+	}
+
+	[Fact]
+	public void WizardStepsForCustomDeviceLinkAndWires()
+	{
+		Drive.On(form, () =>
+		{
+			int start = Part001.Log(form).Length;
+			Form wizard = OpenWizard();
+			Assert.Equal("Dev Kit or Custom Configuration", Next(wizard));
+			Choose(wizard, "radioButton_Custom");
+			Assert.Equal("Touch Sensor Type", Next(wizard));
+			Choose(wizard, "radioButton_8_Wire");
+			Assert.Equal(8, Drive.Setting<int>("NumWires"));
+			Assert.Equal("Device Type", Next(wizard));
+			Assert.Equal("Touch Sensor Type", Next(wizard, "button_Back"));
+			Choose(wizard, "radioButton_5_Wire");
+			Assert.Equal(5, Drive.Setting<int>("NumWires"));
+			Assert.Equal("Device Type", Next(wizard));
+			Choose(wizard, "radioButton_AR1100");
+			Assert.Equal("Communications Protocol", Next(wizard));
+			Assert.Equal("USB", Drive.Get<Control>(wizard, "radioButton_I2C").Text);
+			Choose(wizard, "radioButton_I2C");
+			Assert.False(Drive.Get<Control>(wizard, "button_Next").Enabled);
+			Choose(wizard, "radioButton_HID");
+			Assert.Equal("Installation", Next(wizard));
+			Assert.Equal("Communication", Next(wizard));
+			CommunicationVerified(wizard);
+			Assert.Equal("Communication Verified", Next(wizard));
+			Assert.False(Drive.Get<Control>(wizard, "checkBox_TemplateCalibrate").Visible);
+			Assert.Equal("Configuration Complete", Next(wizard));
+			Drive.Click(wizard, "button_Next");
+			Assert.True(wizard.IsDisposed || !wizard.Visible);
+			Assert.False(Drive.Get<bool>(typeof(Form1), "m_wizard_is_displayed"));
+			Assert.DoesNotContain("Wizard aborted", Part001.Log(form).Substring(start));
+		});
+	}
+
+	[Fact]
+	public void WizardCalibratesWithTemplateThenFullScreenOverUsb()
+	{
+		Drive.On(form, () =>
+		{
+			Form wizard = OpenWizard();
+			Next(wizard);
+			Choose(wizard, "radioButton_DevKit1100");
+			Assert.Equal("Communications Protocol", Next(wizard));
+			Choose(wizard, "radioButton_I2C", "radioButton_HID");
+			Assert.Equal("Jumper Selection", Next(wizard));
+			Assert.Equal("Installation", Next(wizard));
+			Next(wizard);
+			CommunicationVerified(wizard);
+			Assert.Equal("Communication Verified", Next(wizard));
+			Choose(wizard, "checkBox_TemplateCalibrate");
+			Assert.Equal("Calibration", Next(wizard));
+			Next(wizard);
+			Control text = Drive.Get<Control>(wizard, "label_Instructions");
+			Assert.Equal("Press the first calibration mark.", text.Text);
+			Drive.Touch("D 300 300\nU 300 300\nD 3800 300\nU 3800 300\nD 3800 3800\nU 3800 3800\nD 300 3800\nU 300 3800\n");
+			Assert.True(Drive.Until(() => Drive.Get<Control>(wizard, "button_Next").Enabled), text.Text);
+			Assert.StartsWith("Calibration complete.", text.Text);
+			Assert.Contains("Calibration touch 4 received.", Part001.Log(form));
+
+			Assert.Equal("Configuration Complete", Next(wizard));
+			Assert.Equal("Communication Verified", Next(wizard, "button_Back"));
+			Choose(wizard, "checkBox_FullScreenCalibrate");
+			Assert.Equal("Configuration Complete", Next(wizard));
+			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+			Drive.Touch("D 200 200\nU 200 200\nD 3900 200\nU 3900 200\nD 3900 3900\nU 3900 3900\nD 200 3900\nU 200 3900\n");
+			Assert.True(Drive.Until(() => form.FormBorderStyle != FormBorderStyle.None), "full screen calibration did not end");
+			Assert.Contains("Calibration touch 4 received.", Part001.Log(form).Substring(Part001.Log(form).LastIndexOf("Calibration Mode Successfully Entered")));
+			Drive.Click(wizard, "button_Next");
+			Assert.True(wizard.IsDisposed || !wizard.Visible);
+		});
+	}
+
+	[Fact]
+	public void WizardWritesChosenProfileToBridgeDevKitEeprom()
+	{
+		string[] files = { Path.Combine(Application.StartupPath, "Test-Profile-A.csv"), Path.Combine(Application.StartupPath, "Test-Profile-B.csv") };
+		for (int f = 0; f < 2; f++)
+			File.WriteAllText(files[f], string.Join(", ", Enumerable.Range(0, 256).Select(i => (i ^ (0xA0 + f)).ToString("X2"))));
+		try
+		{
+			Drive.On(form, () =>
+			{
+				Form wizard = OpenWizard();
+				Next(wizard);
+				Choose(wizard, "radioButton_Dev_Kit");
+				Assert.Equal("Communications Protocol", Next(wizard));
+				Choose(wizard, "radioButton_I2C");
+				Assert.Equal("Jumper Selection", Next(wizard));
+				Next(wizard);
+				Next(wizard);
+				CommunicationVerified(wizard);
+				Assert.Equal("Default Configuration Register Profile", Next(wizard));
+				Control combo = Drive.Get<Control>(wizard, "comboBox_csv");
+				Assert.True(combo.Visible);
+				IList names = Drive.Get<IList>(combo, "Items").Cast<object>().Select(o => o.ToString()).ToList();
+				combo.GetType().GetProperty("SelectedIndex").SetValue(combo, names.IndexOf("Test-Profile-B.csv"));
+				Assert.Equal("Communication Verified", Next(wizard));
+				Assert.Contains("Loaded profile Test-Profile-B.csv", Part001.Log(form));
+				Array.Clear(Form1.m_EEPROM_ARRAY, 0, 256);
+				Assert.True(Part001.Comm("ReadEEPROM"));
+				for (int i = 1; i < 256; i++)
+					Assert.Equal(i ^ 0xA1, Form1.m_EEPROM_ARRAY[i]);
+				Drive.Click(wizard, "button_Cancel");
+			});
+		}
+		finally
+		{
+			foreach (string f in files)
+				File.Delete(f);
+		}
+	}
+}

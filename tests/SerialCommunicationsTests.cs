@@ -1,0 +1,126 @@
+// Tests of part 001's Communications class over RS232: the simulated controller behind a pseudo-terminal port
+// (stubs/SerialController/start-serial.sh), found by the program's own port search at start.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ARConfigurationUtility;
+using Xunit;
+
+public sealed class SerialFixture : IDisposable
+{
+	public const string Port = "/dev/ttyS9";
+	public readonly string TouchFile = Path.GetTempFileName();
+	public readonly Form1 Form;
+	int controller;
+
+	// The saved port is tried first (UseLastComPort), as after an earlier session on it.
+	public SerialFixture()
+	{
+		StartController();
+		Part001.Setting("UseLastComPort", true);
+		Part001.Setting("COMMPort", Port);
+		Part001.Setting("BaudRate", 9600);
+		Form = Part001.Start(4);
+	}
+
+	public void StartController()
+	{
+		ProcessStartInfo start = new ProcessStartInfo("sh", "start-serial.sh " + Path.GetFileName(Port)) { UseShellExecute = false, RedirectStandardOutput = true };
+		start.EnvironmentVariables["AR_TOUCH_FILE"] = TouchFile;
+		using (Process script = Process.Start(start))
+		{
+			controller = int.Parse(script.StandardOutput.ReadToEnd().Trim());
+		}
+		Assert.True(SpinWait.SpinUntil(() => File.Exists(Port), 5000));
+	}
+
+	public void StopController()
+	{
+		Unplug(controller);
+	}
+
+	// Ends socat as the script says (it then removes the port's link); the controller behind it ends with it.
+	public static void Unplug(int socat)
+	{
+		Process.Start("kill", socat.ToString()).WaitForExit();
+		Assert.True(SpinWait.SpinUntil(() => !File.Exists(Port), 5000));
+	}
+
+	// Form1 saves the settings when it closes: later runs start with the defaults again.
+	public void Dispose()
+	{
+		Part001.Setting("UseLastComPort", false);
+		Part001.Setting("COMMPort", "/dev/ttyS0");
+		Part001.Stop(Form);
+		StopController();
+		File.Delete(TouchFile);
+	}
+}
+
+public class SerialCommunicationsTests : IClassFixture<SerialFixture>
+{
+	readonly SerialFixture fixture;
+	readonly Form1 form;
+
+	public SerialCommunicationsTests(SerialFixture fixture)
+	{
+		this.fixture = fixture;
+		form = fixture.Form;
+	}
+
+	[Fact]
+	public void StartFindsControllerOnSavedPort()
+	{
+		string log = Part001.Log(form);
+		Assert.Contains("Serial Comm port " + SerialFixture.Port + " correctly operating at 9600 baud", log);
+		Assert.Contains("AR1100 responding and ready for operation", log);
+		Assert.Contains("AR1100 - FW Ver: 1.1.0.0", log);
+		Assert.Equal(SerialFixture.Port, Form1.m_serialPort.PortName);
+		Assert.Equal(4, Form1.m_RAM_Registers.speedthreshold);
+	}
+
+	[Fact]
+	public void RegisterChangeIsReadBackAndSavedToEeprom()
+	{
+		byte value = (byte)(DateTime.Now.Ticks % 200 + 20);
+		Assert.True(Part001.Comm("WriteRegister", (byte)10, value));
+		Assert.True(Part001.Comm("ReadRamRegisters"));
+		Assert.Equal(value, Form1.m_RAM_Registers.sleepdelay);
+		Assert.True(Part001.Comm("WriteRegToEEPROM"));
+		Assert.True(Part001.Comm("ReadEEPROM"));
+		Assert.Equal(value, Form1.m_EEPROM_ARRAY[97 + 10]);
+	}
+
+	// The port search over every port when none has a controller: ttyS9 is then a pseudo-terminal with nothing behind.
+	[Fact]
+	public void SearchReportsPortWithoutController()
+	{
+		fixture.StopController();
+		string peer = Path.GetTempFileName();
+		Process empty = Process.Start("socat", "pty,link=" + SerialFixture.Port + ",raw,echo=0 pty,link=" + peer + ",raw,echo=0");
+		try
+		{
+			Assert.True(SpinWait.SpinUntil(() => File.Exists(SerialFixture.Port), 5000));
+			Part001.Setting("UseLastComPort", false);
+			Assert.False(Search());
+			Assert.Contains("Did not find AR1100 on Comm port " + SerialFixture.Port + ".", Part001.Log(form));
+		}
+		finally
+		{
+			SerialFixture.Unplug(empty.Id);
+			fixture.StartController();
+			Part001.Setting("UseLastComPort", true);
+			Part001.Setting("COMMPort", SerialFixture.Port);
+		}
+		Assert.True(Search());
+	}
+
+	// Form1's port search (setup_comPort), run on the form's thread as the begin screen runs it.
+	bool Search()
+	{
+		object[] found = { false };
+		form.Invoke(new Action(() => Part001.Invoke(form, "setup_comPort", found)));
+		return (bool)found[0];
+	}
+}

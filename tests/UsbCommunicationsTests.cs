@@ -1,0 +1,291 @@
+// Tests of part 001's Communications class over USB: the program's Form1 (message loop on its own thread, under
+// Xvfb) finds the simulated controller through Tub at start, then each test runs the program's own commands.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ARConfigurationUtility;
+using Xunit;
+
+// Reaches part 001's internal classes (Communications, Settings, Program) and Form1's private members.
+static class Part001
+{
+	const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+	static readonly Assembly asm = typeof(Form1).Assembly;
+
+	public static object Call(string type, string method, params object[] args)
+	{
+		MethodInfo m = asm.GetType("ARConfigurationUtility." + type).GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == args.Length);
+		return m.Invoke(null, args);
+	}
+
+	public static bool Comm(string method, params object[] args)
+	{
+		return (bool)Call("Communications", method, args);
+	}
+
+	public static bool Boot(string method, params object[] args)
+	{
+		return (bool)Call("Communications+Bootloader", method, args);
+	}
+
+	// Reads a static field, or sets it when a value is given.
+	public static object Field(string type, string name, object value = null)
+	{
+		FieldInfo f = asm.GetType("ARConfigurationUtility." + type).GetField(name, Any);
+		if (value != null)
+			f.SetValue(null, value);
+		return f.GetValue(null);
+	}
+
+	public static object Invoke(Form1 form, string method, params object[] args)
+	{
+		return typeof(Form1).GetMethod(method, Any).Invoke(form, args);
+	}
+
+	public static void Setting(string name, object value)
+	{
+		object settings = asm.GetType("ARConfigurationUtility.Properties.Settings").GetProperty("Default").GetValue(null);
+		settings.GetType().GetProperty(name).SetValue(settings, value);
+	}
+
+	// Starts Form1 as Program.Main does, with the given saved comm mode and no begin screen: its Load looks for the device.
+	public static Form1 Start(int commMode)
+	{
+		TestSupport.RunFromOutputFolder();
+		// The simulated controllers play touches from this run's own file (Drive.Touch writes there too).
+		if (Environment.GetEnvironmentVariable("AR_TOUCH_FILE") == null)
+			Environment.SetEnvironmentVariable("AR_TOUCH_FILE", System.IO.Path.GetTempFileName());
+		Setting("ShowBeginScreen", false);
+		Setting("Comm_Mode", commMode);
+		((AutoResetEvent)asm.GetType("ARConfigurationUtility.Program").GetField("m_splashscreen_done").GetValue(null)).Set();
+		// A run of the program has one Form1: the count of Transactions windows left by an earlier one is dropped.
+		Form1.m_num_trans_forms = 0;
+		Form1 form = null;
+		Exception error = null;
+		ManualResetEvent shown = new ManualResetEvent(false);
+		Thread ui = new Thread(() =>
+		{
+			try
+			{
+				form = new Form1();
+				form.Shown += delegate { shown.Set(); };
+				Application.ThreadException += (o, e) => error = e.Exception;
+				Application.Run(form);
+			}
+			catch (Exception e)
+			{
+				error = e;
+				shown.Set();
+			}
+		});
+		ui.SetApartmentState(ApartmentState.STA);
+		ui.IsBackground = true;
+		ui.Start();
+		Assert.True(shown.WaitOne(60000), "Form1 was not shown");
+		Assert.Null(error);
+		return form;
+	}
+
+	public static void Stop(Form1 form)
+	{
+		form.Invoke(new Action(form.Close));
+	}
+
+	// The text of the active Transactions window, where the program writes its messages.
+	public static string Log(Form1 form)
+	{
+		return (string)form.Invoke(new Func<string>(() =>
+		{
+			object trans = typeof(Form1).GetField("m_trans_form", Any).GetValue(form);
+			return ((Control)trans.GetType().GetField("richTextBox_Trans", Any).GetValue(trans)).Text;
+		}));
+	}
+}
+
+public sealed class UsbFixture : IDisposable
+{
+	public readonly Form1 Form = Part001.Start(3);
+
+	public void Dispose()
+	{
+		Part001.Stop(Form);
+	}
+}
+
+public class UsbCommunicationsTests : IClassFixture<UsbFixture>
+{
+	readonly Form1 form;
+	readonly byte value = (byte)(DateTime.Now.Ticks % 200 + 20);
+
+	public UsbCommunicationsTests(UsbFixture fixture)
+	{
+		form = fixture.Form;
+	}
+
+	[Fact]
+	public void StartFindsControllerReadsRegistersAndFirmwareVersion()
+	{
+		string log = Part001.Log(form);
+		Assert.Contains("AR1100 responding and ready for operation", log);
+		Assert.Contains("AR1100 - FW Ver: 1.1.0.0", log);
+		object[] register = { (byte)8, (byte)0 };
+		Assert.True(Part001.Comm("ReadRegister", register));
+		Assert.Equal(register[1], Form1.m_RAM_Registers.speedthreshold);
+		Func<object> shown = () => ((Elegant.Ui.NumericUpDown)typeof(Form1).GetField("numericUpDown_SpeedThreshold", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Value;
+		Assert.True(SpinWait.SpinUntil(() => Convert.ToDecimal(register[1]).Equals(form.Invoke(shown)), 5000));
+		object[] args = { "", (byte)9 };
+		Assert.True(Part001.Boot("Read_AR1100_FW_Version", args));
+		Assert.Equal("1.1.0.0", args[0]);
+		Assert.Equal((byte)0, args[1]);
+	}
+
+	[Fact]
+	public void RegisterWriteIsReadBack()
+	{
+		byte before = Form1.m_RAM_Registers.sleepdelay;
+		Part001.Field("Communications", "m_RAMOffset_Read", false);
+		Assert.True(Part001.Comm("WriteRegister", (byte)10, value));
+		Assert.True(Part001.Comm("ReadRamRegisters"));
+		Assert.Equal(value, Form1.m_RAM_Registers.sleepdelay);
+		object[] args = { (byte)10, (byte)0 };
+		Assert.True(Part001.Comm("ReadRegister", args));
+		Assert.Equal(value, args[1]);
+		Assert.True(Part001.Comm("WriteRegister", (byte)10, before));
+	}
+
+	[Fact]
+	public void SaveToEepromAndEepromWriteAreReadBack()
+	{
+		byte[] bytes = Enumerable.Range(value, 8).Select(i => (byte)i).ToArray();
+		byte before = Form1.m_RAM_Registers.penupdelay;
+		Assert.True(Part001.Comm("WriteRegister", (byte)11, value));
+		Assert.True(Part001.Comm("WriteRegToEEPROM"));
+		Assert.True(Part001.Comm("EnableDisableTouch", false));
+		Assert.True(Part001.Comm("WriteEEPROM", (byte)0x20, (byte)8, bytes));
+		Assert.True(Part001.Comm("EnableDisableTouch", true));
+		Array.Clear(Form1.m_EEPROM_ARRAY, 0, 256);
+		Assert.True(Part001.Comm("ReadEEPROM"));
+		Assert.Equal(0x55, Form1.m_EEPROM_ARRAY[96]);
+		Assert.Equal(value, Form1.m_EEPROM_ARRAY[97 + 11]);
+		Assert.Equal(bytes, Form1.m_EEPROM_ARRAY.Skip(0x20).Take(8));
+		Assert.True(Part001.Comm("WriteRegister", (byte)11, before) && Part001.Comm("WriteRegToEEPROM"));
+	}
+
+	[Fact]
+	public void TouchDisableEnableAndCalibrationMode()
+	{
+		Assert.True(Part001.Comm("EnableDisableTouch", false));
+		Assert.True(Part001.Comm("EnableDisableTouch", true));
+		Assert.True(Part001.Comm("EnterCalibrationMode", (byte)4));
+		Assert.True((bool)Part001.Field("Communications", "m_we_are_in_cal_mode"));
+		Assert.True(Part001.Comm("ExitCalibrationMode"));
+		Assert.False((bool)Part001.Field("Communications", "m_we_are_in_cal_mode"));
+	}
+
+	[Fact]
+	public void TouchCheckReadsResistanceAndRiseTime()
+	{
+		object[] args = { false, 0, false, 0 };
+		// As the Diagnostics window asks: touch disabled first, else the form's touch listener takes the replies.
+		Assert.True(Part001.Comm("EnableDisableTouch", false));
+		Assert.True((bool)Part001.Call("Communications+AR1100", "TouchCheck", args));
+		Assert.True(Part001.Comm("EnableDisableTouch", true));
+		Assert.Equal(new object[] { true, 6666, true, 2 * Form1.m_RAM_Registers.risetimedefault }, args);
+	}
+
+	[Fact]
+	public void BootloaderWritesReadsAndVerifiesFlash()
+	{
+		byte[] data = Enumerable.Range(value, 16).Select(i => (byte)i).ToArray();
+		byte[] read = new byte[16];
+		Form1.m_AR1100_FW_Update_In_Progress = true;
+		Bootloader(() =>
+		{
+			Assert.True(Part001.Boot("Init"));
+			Assert.False(Part001.Boot("Write", (short)0x1000, (byte)16, data));
+			Assert.True(Part001.Boot("Write_Mode", (byte)1));
+			Reset();
+			Assert.True(Part001.Boot("BL_Cmd_Key", 0x11223344u));
+			Assert.True(Part001.Boot("Write", (short)0x1000, (byte)16, data));
+			Assert.True(Part001.Boot("Flush"));
+			Assert.True(Part001.Boot("Read", (short)0x1000, (byte)16, read));
+			Assert.Equal(data, read);
+			Assert.True(Part001.Boot("Write_Mode", (byte)0));
+			Reset();
+		});
+		Form1.m_AR1100_FW_Update_In_Progress = false;
+		Assert.Contains("Response: [55][02][03][F2]", Part001.Log(form));
+	}
+
+	// A device whose replies arrive with one byte wrong: the bootloader's checks of sync, status and echo reject them.
+	[Fact]
+	public void BootloaderRejectsCorruptedReplies()
+	{
+		int index = -1;
+		byte bad = 0;
+		MethodInfo deviceSends = typeof(Tub.Device).Assembly.GetType("Tub.Bus").GetMethod("OnOutput", BindingFlags.Static | BindingFlags.NonPublic);
+		Tub.USBRead.ReadFIFOUpdated corrupt = count =>
+		{
+			if (index < 0)
+				return;
+			byte[] reply = new byte[count];
+			Tub.USBRead.Retrieve_FIFO_Data(ref reply, count);
+			reply[index] = bad;
+			index = -1;
+			deviceSends.Invoke(null, new object[] { reply });
+		};
+		Tub.USBRead.FIFOHasBeenUpdated += corrupt;
+		try
+		{
+			Bootloader(() =>
+			{
+				foreach (int[] c in new[] { new[] { 0, 0x54 }, new[] { 2, 0x01 }, new[] { 3, 0xF4 } })
+				{
+					index = c[0];
+					bad = (byte)c[1];
+					Assert.False(Part001.Boot("Init"));
+				}
+				Assert.True(Part001.Boot("Init"));
+			});
+		}
+		finally
+		{
+			Tub.USBRead.FIFOHasBeenUpdated -= corrupt;
+		}
+		string log = Part001.Log(form);
+		Assert.Contains("Response: [54][02][00][F1]", log);
+		Assert.Contains("Response: [55][02][01][F1]", log);
+		Assert.Contains("Response: [55][02][00][F4]", log);
+	}
+
+	// Runs bootloader steps as Firmware does: on the UI thread, with the form's listening off and the USB data
+	// events handed to the bootloader.
+	void Bootloader(Action steps)
+	{
+		form.Invoke(new Action(() =>
+		{
+			Form1.m_listen_for_event_driven_data = false;
+			Part001.Call("Communications+Bootloader", "reassign_commport_event");
+			try
+			{
+				steps();
+			}
+			finally
+			{
+				Part001.Call("Communications+Bootloader", "return_commport_event_to_form1");
+				Form1.m_listen_for_event_driven_data = true;
+			}
+		}));
+	}
+
+	// As Firmware does: reset, wait until the form has found the device back on USB, and start the bootloader.
+	static void Reset()
+	{
+		Form1.PKS_was_just_attached.Reset();
+		Assert.True(Part001.Boot("Reset"));
+		Assert.True(Form1.PKS_was_just_attached.WaitOne(12000));
+		Assert.True(Part001.Boot("Init"));
+	}
+}
