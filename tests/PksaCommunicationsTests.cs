@@ -16,6 +16,8 @@ public sealed class PksaFixture : IDisposable
 
 	public PksaFixture()
 	{
+		// Only the bridge is attached: a USB link left open by an earlier run in this process would report touches too.
+		Tub.Device.Terminate_Comm_Threads();
 		Part001.Setting("Last_PKSA_Comm_Mode", 1);
 		Form = Part001.Start(1);
 	}
@@ -183,7 +185,8 @@ public class PksaCommunicationsTests : IClassFixture<PksaFixture>
 	{
 		Connect("I2C");
 		byte[] code = Enumerable.Range(0, 32).Select(i => (byte)(i * 7 + 1)).ToArray();
-		string hex = Path.Combine(Path.GetTempPath(), "PKS-0307-WITHBOOT.hex");
+		string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pksa-" + Guid.NewGuid().ToString("N"))).FullName;
+		string hex = Path.Combine(dir, "PKS-0307-WITHBOOT.hex");
 		File.WriteAllText(hex, Record(0, 4, 0, 0) + Record(0x2000, 0, code.Take(16).ToArray()) + Record(0x2010, 0, code.Skip(16).ToArray())
 			+ Record(0, 4, 0, 0x30) + Record(0, 0, 0x20, 0x0E, 0x3F) + Record(0, 1));
 		int start = Log().Length;
@@ -208,6 +211,6 @@ public class PksaCommunicationsTests : IClassFixture<PksaFixture>
 		// Reset from its bootloader, the bridge comes back and the program takes it up again.
 		Assert.True(LogShows("Found PICkit Serial Analyzer - FW Ver", 10000, Log().IndexOf(done, start)));
 		Assert.False((bool)Get(typeof(Form1), "m_pksa_in_bl_mode"));
-		File.Delete(hex);
+		Directory.Delete(dir, true);
 	}
 }
