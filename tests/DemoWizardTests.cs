@@ -124,6 +124,8 @@ public sealed class DemoFixture : IDisposable
 	public void Dispose()
 	{
 		Part001.Stop(Form);
+		// As the program's exit would: the USB link is let go, so the controller's touches reach no later form.
+		Tub.Device.Terminate_Comm_Threads();
 	}
 }
 
@@ -256,8 +258,9 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 				Drive.Key(form, keys);
 				return Part001.Log(form).Substring(start);
 			};
-			Assert.Contains("Start Address of 0x20 read.", press(Keys.Alt | Keys.G));
-			string log = press(Keys.Alt | Keys.O);
+			string log = press(Keys.Alt | Keys.G);
+			Assert.True(log.Contains("Start Address of 0x20 read."), log);
+			log = press(Keys.Alt | Keys.O);
 			Assert.True(log.Contains("Touch Disable cmd sent") && !log.Contains("Touch Enable"), log);
 			Assert.Contains("Touch Enable cmd sent", press(Keys.Alt | Keys.T));
 		});
@@ -419,6 +422,8 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 				for (int i = 1; i < 256; i++)
 					Assert.Equal(i ^ 0xA1, Form1.m_EEPROM_ARRAY[i]);
 				Drive.Click(wizard, "button_Cancel");
+				// The bridge's controller follows the same touch file: touch off there, so later tests see only the USB one.
+				Drive.Key(form, Keys.Alt | Keys.O);
 			});
 		}
 		finally
