@@ -246,13 +246,14 @@ public class EepromFirmwareTests : IDisposable
 		return s.AppendFormat("{0:X2}", -sum & 0xFF).ToString();
 	}
 
-	// One image: the bootloader key record (type 0x4B), an extended address, two data lines, end of file.
+	// One image: the bootloader key record (type 0x4B), an extended address, 64 data lines (and a line that is no
+	// record), end of file.
 	string Image(string name, byte n)
 	{
 		string path = Path.Combine(dir, name);
-		byte[] a = Enumerable.Range(0, 16).Select(i => (byte)(n * 16 + i)).ToArray(), b = a.Reverse().ToArray();
-		File.WriteAllLines(path, new[] { Record(0x4B, 0, 0x12, 0x34, 0x56, n), Record(4, 0, 0, n), Record(0, 0x0100, a),
-			"; not a record", Record(0, 0x0110, b), Record(1, 0) });
+		File.WriteAllLines(path, new[] { Record(0x4B, 0, 0x12, 0x34, 0x56, n), Record(4, 0, 0, n), "; not a record" }
+			.Concat(Enumerable.Range(0, 64).Select(k => Record(0, 16 * k, Enumerable.Range(k, 16).Select(i => (byte)(n * i)).ToArray())))
+			.Concat(new[] { Record(1, 0) }));
 		return path;
 	}
 

@@ -188,7 +188,8 @@ namespace Tub
             return true;
         }
 
-        // Each reply or report is its own 64-byte input report, zero padded.
+        // Each reply or report is its own input report of at most 64 bytes. The FIFO gets the bytes the device sent,
+        // not the report's zero padding: the program's bootloader receive handler counts every byte it is given.
         static void OnOutput(byte[] data)
         {
             lock (sync)
@@ -199,7 +200,7 @@ namespace Tub
                 }
                 for (int i = 0; i < data.Length; i += 64)
                 {
-                    byte[] packet = new byte[64];
+                    byte[] packet = new byte[Math.Min(64, data.Length - i)];
                     Array.Copy(data, i, packet, 0, Math.Min(64, data.Length - i));
                     packets.Add(packet);
                 }
