@@ -16,8 +16,6 @@ public sealed class PksaFixture : IDisposable
 
 	public PksaFixture()
 	{
-		// Only the bridge is attached: a USB link left open by an earlier run in this process would report touches too.
-		Tub.Device.Terminate_Comm_Threads();
 		Part001.Setting("Last_PKSA_Comm_Mode", 1);
 		Form = Part001.Start(1);
 	}

@@ -7,57 +7,6 @@ using System.Threading;
 using ARConfigurationUtility;
 using Xunit;
 
-public sealed class SerialFixture : IDisposable
-{
-	public const string Port = "/dev/ttyS9";
-	public readonly string TouchFile = Path.GetTempFileName();
-	public readonly Form1 Form;
-	int controller;
-
-	// The saved port is tried first (UseLastComPort), as after an earlier session on it.
-	public SerialFixture()
-	{
-		StartController();
-		Part001.Setting("UseLastComPort", true);
-		Part001.Setting("COMMPort", Port);
-		Part001.Setting("BaudRate", 9600);
-		Form = Part001.Start(4);
-	}
-
-	public void StartController()
-	{
-		ProcessStartInfo start = new ProcessStartInfo("sh", "start-serial.sh " + Path.GetFileName(Port)) { UseShellExecute = false, RedirectStandardOutput = true };
-		start.EnvironmentVariables["AR_TOUCH_FILE"] = TouchFile;
-		using (Process script = Process.Start(start))
-		{
-			controller = int.Parse(script.StandardOutput.ReadToEnd().Trim());
-		}
-		Assert.True(SpinWait.SpinUntil(() => File.Exists(Port), 5000));
-	}
-
-	public void StopController()
-	{
-		Unplug(controller);
-	}
-
-	// Ends socat as the script says (it then removes the port's link); the controller behind it ends with it.
-	public static void Unplug(int socat)
-	{
-		Process.Start("kill", socat.ToString()).WaitForExit();
-		Assert.True(SpinWait.SpinUntil(() => !File.Exists(Port), 5000));
-	}
-
-	// Form1 saves the settings when it closes: later runs start with the defaults again.
-	public void Dispose()
-	{
-		Part001.Setting("UseLastComPort", false);
-		Part001.Setting("COMMPort", "/dev/ttyS0");
-		Part001.Stop(Form);
-		StopController();
-		File.Delete(TouchFile);
-	}
-}
-
 public class SerialCommunicationsTests : IClassFixture<SerialFixture>
 {
 	readonly SerialFixture fixture;

@@ -4,122 +4,15 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
 using ARConfigurationUtility;
 using Xunit;
 
-// Reaches part 001's internal classes (Communications, Settings, Program) and Form1's private members.
-static class Part001
-{
-	const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-	static readonly Assembly asm = typeof(Form1).Assembly;
-
-	public static object Call(string type, string method, params object[] args)
-	{
-		MethodInfo m = asm.GetType("ARConfigurationUtility." + type).GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == args.Length);
-		return m.Invoke(null, args);
-	}
-
-	public static bool Comm(string method, params object[] args)
-	{
-		return (bool)Call("Communications", method, args);
-	}
-
-	public static bool Boot(string method, params object[] args)
-	{
-		return (bool)Call("Communications+Bootloader", method, args);
-	}
-
-	// Reads a static field, or sets it when a value is given.
-	public static object Field(string type, string name, object value = null)
-	{
-		FieldInfo f = asm.GetType("ARConfigurationUtility." + type).GetField(name, Any);
-		if (value != null)
-			f.SetValue(null, value);
-		return f.GetValue(null);
-	}
-
-	public static object Invoke(Form1 form, string method, params object[] args)
-	{
-		return typeof(Form1).GetMethod(method, Any).Invoke(form, args);
-	}
-
-	public static void Setting(string name, object value)
-	{
-		object settings = asm.GetType("ARConfigurationUtility.Properties.Settings").GetProperty("Default").GetValue(null);
-		settings.GetType().GetProperty(name).SetValue(settings, value);
-	}
-
-	// Starts Form1 as Program.Main does, with the given saved comm mode and no begin screen: its Load looks for the device.
-	public static Form1 Start(int commMode)
-	{
-		TestSupport.RunFromOutputFolder();
-		// The simulated controllers play touches from this run's own file (Drive.Touch writes there too).
-		if (Environment.GetEnvironmentVariable("AR_TOUCH_FILE") == null)
-			Environment.SetEnvironmentVariable("AR_TOUCH_FILE", System.IO.Path.GetTempFileName());
-		Setting("ShowBeginScreen", false);
-		Setting("Comm_Mode", commMode);
-		((AutoResetEvent)asm.GetType("ARConfigurationUtility.Program").GetField("m_splashscreen_done").GetValue(null)).Set();
-		// A run of the program has one Form1: the count of Transactions windows left by an earlier one is dropped.
-		Form1.m_num_trans_forms = 0;
-		Form1 form = null;
-		Exception error = null;
-		ManualResetEvent shown = new ManualResetEvent(false);
-		Thread ui = new Thread(() =>
-		{
-			try
-			{
-				form = new Form1();
-				form.Shown += delegate { shown.Set(); };
-				Application.ThreadException += (o, e) => error = e.Exception;
-				Application.Run(form);
-			}
-			catch (Exception e)
-			{
-				error = e;
-				shown.Set();
-			}
-		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.IsBackground = true;
-		ui.Start();
-		Assert.True(shown.WaitOne(60000), "Form1 was not shown");
-		Assert.Null(error);
-		return form;
-	}
-
-	public static void Stop(Form1 form)
-	{
-		form.Invoke(new Action(form.Close));
-	}
-
-	// The text of the active Transactions window, where the program writes its messages.
-	public static string Log(Form1 form)
-	{
-		return (string)form.Invoke(new Func<string>(() =>
-		{
-			object trans = typeof(Form1).GetField("m_trans_form", Any).GetValue(form);
-			return ((Control)trans.GetType().GetField("richTextBox_Trans", Any).GetValue(trans)).Text;
-		}));
-	}
-}
-
-public sealed class UsbFixture : IDisposable
-{
-	public readonly Form1 Form = Part001.Start(3);
-
-	public void Dispose()
-	{
-		Part001.Stop(Form);
-	}
-}
-
-public class UsbCommunicationsTests : IClassFixture<UsbFixture>
+public class UsbCommunicationsTests : IClassFixture<DemoFixture>
 {
 	readonly Form1 form;
 	readonly byte value = (byte)(DateTime.Now.Ticks % 200 + 20);
 
-	public UsbCommunicationsTests(UsbFixture fixture)
+	public UsbCommunicationsTests(DemoFixture fixture)
 	{
 		form = fixture.Form;
 	}

@@ -46,7 +46,31 @@ namespace Elegant.Ui
 		}
 	}
 
-	public class ButtonBase : Control
+	// Common part of ButtonBase and CheckControl: clicked with Space (buttons with Enter too) and by a quick second click,
+	// repainted when the text changes.
+	public abstract class ClickControl : Control
+	{
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			base.OnKeyUp(e);
+			if (e.KeyCode == Keys.Space || (e.KeyCode == Keys.Enter && this is ButtonBase))
+				OnClick(EventArgs.Empty);
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			base.OnDoubleClick(e);
+			OnClick(e);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			Invalidate();
+		}
+	}
+
+	public class ButtonBase : ClickControl
 	{
 		private readonly ControlImageSet smallImages = new ControlImageSet(), largeImages = new ControlImageSet();
 		private ContentAlignment textAlign = ContentAlignment.MiddleCenter;
@@ -121,26 +145,6 @@ namespace Elegant.Ui
 		{
 			base.OnMouseUp(e);
 			down = false;
-			Invalidate();
-		}
-
-		protected override void OnKeyUp(KeyEventArgs e)
-		{
-			base.OnKeyUp(e);
-			if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
-				OnClick(EventArgs.Empty);
-		}
-
-		// A quick second click counts as a click too.
-		protected override void OnDoubleClick(EventArgs e)
-		{
-			base.OnDoubleClick(e);
-			OnClick(e);
-		}
-
-		protected override void OnTextChanged(EventArgs e)
-		{
-			base.OnTextChanged(e);
 			Invalidate();
 		}
 
@@ -235,7 +239,7 @@ namespace Elegant.Ui
 	}
 
 	// Common part of CheckBox and RadioButton: a mark, the text beside it, and the Checked state.
-	public abstract class CheckControl : Control
+	public abstract class CheckControl : ClickControl
 	{
 		private bool isChecked;
 
@@ -261,25 +265,6 @@ namespace Elegant.Ui
 		}
 
 		protected abstract void DrawMark(Graphics g, Rectangle r, ButtonState state);
-
-		protected override void OnKeyUp(KeyEventArgs e)
-		{
-			base.OnKeyUp(e);
-			if (e.KeyCode == Keys.Space)
-				OnClick(EventArgs.Empty);
-		}
-
-		protected override void OnDoubleClick(EventArgs e)
-		{
-			base.OnDoubleClick(e);
-			OnClick(e);
-		}
-
-		protected override void OnTextChanged(EventArgs e)
-		{
-			base.OnTextChanged(e);
-			Invalidate();
-		}
 
 		protected override void OnPaintForeground(PaintEventArgs e)
 		{
