@@ -50,10 +50,16 @@ namespace Elegant.Ui
 	// repainted when the text changes.
 	public abstract class ClickControl : Control
 	{
+		// Space clicks every such control; Enter only those that say so.
+		protected virtual bool ClicksOnEnter
+		{
+			get { return false; }
+		}
+
 		protected override void OnKeyUp(KeyEventArgs e)
 		{
 			base.OnKeyUp(e);
-			if (e.KeyCode == Keys.Space || (e.KeyCode == Keys.Enter && this is ButtonBase))
+			if (e.KeyCode == Keys.Space || (e.KeyCode == Keys.Enter && ClicksOnEnter))
 				OnClick(EventArgs.Empty);
 		}
 
@@ -72,6 +78,11 @@ namespace Elegant.Ui
 
 	public class ButtonBase : ClickControl
 	{
+		protected override bool ClicksOnEnter
+		{
+			get { return true; }
+		}
+
 		private readonly ControlImageSet smallImages = new ControlImageSet(), largeImages = new ControlImageSet();
 		private ContentAlignment textAlign = ContentAlignment.MiddleCenter;
 		private bool hot, down;
