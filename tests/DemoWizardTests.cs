@@ -74,6 +74,20 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 			Assert.Equal(Color.Blue.ToArgb(), pen.Color.ToArgb());
 			Assert.Equal(thickness(), (int)pen.Width);
 
+			// With the controller as a USB mouse, its touches come as raw input from it and draw as well.
+			Func<string, string, bool> switched = (method, found) =>
+			{
+				int start = Part001.Log(form).Length;
+				Part001.Invoke(form, method);
+				return Drive.Until(() => Part001.Log(form).Substring(start).Contains(found), 20000);
+			};
+			Assert.True(switched("startup_mouse", "AR1100 Mouse found and operating normally"), Part001.Log(form));
+			stroke = Form1.m_scribble_index;
+			Drive.Touch("D 1000 2000\nD 1000 2000\nD 1400 2200\nD 1800 2400\nD 2200 2600\nD 2200 2600\nU 2200 2600\n");
+			Assert.True(Drive.Until(() => Form1.m_scribble_index > stroke), "the mouse-mode stroke did not end");
+			Assert.True(Drive.Get<ArrayList[]>(form, "m_scribble_pointlist")[stroke].Count >= 3);
+			Assert.True(switched("startup_HID", "AR1100 - FW Ver"), Part001.Log(form));
+
 			Drive.Click(form, "button8");
 			Assert.Equal(0, Form1.m_scribble_index);
 			Assert.Empty(points);
@@ -125,8 +139,13 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 			Drive.Click(form, "button_Num3");
 			Drive.Click(form, "button_NumCL");
 			Assert.Equal("Item:$12.50Hammer:$4.99Wrench:$5.29Sub-Total:$22.78Tax@8.25%:$1.88Total:$24.66", Plain(receipt.Text));
+			// Clear drops an unfinished entry with its decimal point: the next entry takes a point again.
+			Drive.Click(form, "button_Numdec");
 			Drive.Click(form, "button11");
 			Assert.Equal("", receipt.Text);
+			foreach (string key in new[] { "3", "dec", "2", "5", "Enter" })
+				Drive.Click(form, "button_Num" + key);
+			Assert.Equal("Item:$3.25Sub-Total:$3.25Tax@8.25%:$0.27Total:$3.52", Plain(receipt.Text));
 		});
 	}
 
@@ -241,6 +260,7 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 	{
 		Drive.On(form, () =>
 		{
+			Part001.Setting("NumCalPoints", 9);    // as a 9-point setup from the begin screen leaves it
 			Form wizard = OpenWizard();
 			Next(wizard);
 			Choose(wizard, "radioButton_DevKit1100");
@@ -260,14 +280,19 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 			Assert.True(Drive.Until(() => Drive.Get<Control>(wizard, "button_Next").Enabled), text.Text);
 			Assert.StartsWith("Calibration complete.", text.Text);
 			Assert.Contains("Calibration touch 4 received.", Part001.Log(form));
+			Assert.True(Drive.Until(() => !(bool)Part001.Field("Communications", "m_we_are_in_cal_mode")), "calibration mode did not end");
 
 			Assert.Equal("Configuration Complete", Next(wizard));
 			Assert.Equal("Communication Verified", Next(wizard, "button_Back"));
 			Choose(wizard, "checkBox_FullScreenCalibrate");
 			Assert.Equal("Configuration Complete", Next(wizard));
 			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+			// The targets are drawn on the picture panel, in front of everything while calibration is full screen.
+			Control pics = Drive.Get<Control>(form, "panel_Pics");
+			Assert.True(pics.Visible && form.Controls.GetChildIndex(pics) == 0, "the calibration targets are not shown");
 			Drive.Touch("D 200 200\nU 200 200\nD 3900 200\nU 3900 200\nD 3900 3900\nU 3900 3900\nD 200 3900\nU 200 3900\n");
 			Assert.True(Drive.Until(() => form.FormBorderStyle != FormBorderStyle.None), "full screen calibration did not end");
+			Assert.False(pics.Visible);
 			Assert.Contains("Calibration touch 4 received.", Part001.Log(form).Substring(Part001.Log(form).LastIndexOf("Calibration Mode Successfully Entered")));
 			Drive.Click(wizard, "button_Next");
 			Assert.True(wizard.IsDisposed || !wizard.Visible);

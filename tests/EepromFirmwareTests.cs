@@ -177,12 +177,13 @@ public class EepromFirmwareTests : IDisposable
 		});
 	}
 
-	// Over I2C with firmware 4100 or later the window keeps the AR1000's register block, its checksum and its mirror in step.
+	// Over the bridge (I2C, SPI or, here, USART) with firmware 4100 or later the window keeps the AR1000's register
+	// block, its checksum and its mirror in step.
 	[Fact]
-	public void EepromProtectionKeepsMirrorAndChecksumOverI2C()
+	public void EepromProtectionKeepsMirrorAndChecksumOverBridgeUsart()
 	{
-		Part001.Setting("Last_PKSA_Comm_Mode", 1);
-		Run(1, "AR1000 Series Controller Firmware Version: 1004", () =>
+		Part001.Setting("Last_PKSA_Comm_Mode", 0);
+		Run(0, "AR1000 Series Controller Firmware Version: 1004", () =>
 		{
 			Drive.Call(form, "button_Save_To_EE_Click", form, new EventArgs());
 			EEPROM ee = Window<EEPROM>("button_EEPROM_Click", "m_EEPROM");
@@ -267,6 +268,8 @@ public class EepromFirmwareTests : IDisposable
 		string boot = Image("fwBOOT.HEX", 1);
 		Update(boot);
 		Assert.Contains("sister file ending in 'A.hex' does not exist, firmware update aborted.", Part001.Log(form));
+		// A refused update leaves the next HID arrival to the normal enumeration.
+		Assert.False(Form1.m_AR1100_FW_Update_In_Progress);
 		Image("fwA.HEX", 2);
 		Update(boot);
 		Assert.Contains("sister file ending in 'B.hex' does not exist, firmware update aborted.", Part001.Log(form));

@@ -138,6 +138,10 @@ public class PksaCommunicationsTests : IClassFixture<PksaFixture>
 		Assert.False(touched(touch(point)));
 		Click(form, "button_Enable_Click");
 		Assert.True(touched(touch(point + 2000)));
+
+		// Restore Defaults erases the saved register block: the controller comes back with its default threshold.
+		Click(form, "button_Restore_Defaults_Click");
+		Assert.Equal(0xC5, Register("touchthreshold"));
 	}
 
 	[Fact]

@@ -41,4 +41,27 @@ public class StartTests
 			form.Dispose();
 		}
 	}
+
+	// "salesdemo" starts on the P.O.S. tab among the four demo tabs, under their own names, begin screen setting or not.
+	[Fact]
+	public void SalesDemoStartsOnItsFourDemoTabs()
+	{
+		Form1 form = Part001.Start(3, true);
+		try
+		{
+			Drive.On(form, () =>
+			{
+				Assert.True(Drive.Until(() => Part001.Log(form).Contains("AR1100 - FW Ver")), "the controller was not found");
+				Ribbon ribbon = Drive.Get<Ribbon>(form, "ribbon1");
+				Assert.Equal(new[] { "Scribble Demo", "Equalizer Demo", "P.O.S. Demo", "Sales Demo" }, ribbon.TabPages.Cast<RibbonTabPage>().Select(p => p.Text));
+				Assert.True(ribbon.TabPages.Cast<RibbonTabPage>().All(p => p.Visible));
+				Assert.True(Drive.Get<Control>(form, "panel_POS").Visible);
+			});
+		}
+		finally
+		{
+			Part001.Stop(form);
+			TestSupport.RunFromOutputFolder();
+		}
+	}
 }

@@ -28,10 +28,11 @@ static class TestSupport
 	static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
 	// Part 001 looks for its DLLs and files beside its executable (Application.StartupPath, taken from the command
-	// line): the test host is made to look as if it ran ARConfigurationUtility.exe from the test output folder.
-	public static void RunFromOutputFolder()
+	// line): the test host is made to look as if it ran ARConfigurationUtility.exe from the test output folder, with
+	// the program's argument "salesdemo" only when asked for.
+	public static void RunFromOutputFolder(bool salesDemo = false)
 	{
-		string[] args = Environment.GetCommandLineArgs();
+		string[] args = Environment.GetCommandLineArgs().Where(a => a != "salesdemo").Concat(salesDemo ? new[] { "salesdemo" } : new string[0]).ToArray();
 		args[0] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ARConfigurationUtility.exe");
 		mono_runtime_set_main_args(args.Length, args);
 	}
@@ -108,10 +109,11 @@ static class Part001
 	}
 
 	// Starts Form1 as Program.Main does, with the given saved comm mode and no begin screen: its Load looks for the device.
-	public static Form1 Start(int commMode)
+	// The sales demo starts with the begin screen setting on, as on a first start.
+	public static Form1 Start(int commMode, bool salesDemo = false)
 	{
-		TestSupport.RunFromOutputFolder();
-		Setting("ShowBeginScreen", false);
+		TestSupport.RunFromOutputFolder(salesDemo);
+		Setting("ShowBeginScreen", salesDemo);
 		Setting("Comm_Mode", commMode);
 		((AutoResetEvent)asm.GetType("ARConfigurationUtility.Program").GetField("m_splashscreen_done").GetValue(null)).Set();
 		// A run of the program has one Form1: the count of Transactions windows left by an earlier one is dropped.

@@ -66,6 +66,18 @@ public class UsbCommunicationsTests : IClassFixture<DemoFixture>
 		Assert.True(Part001.Comm("WriteRegister", (byte)11, before) && Part001.Comm("WriteRegToEEPROM"));
 	}
 
+	// Over USB the erased controller is switched to HID-generic, and comes back with its default registers.
+	[Fact]
+	public void RestoreDefaultsBringsBackDefaultRegisters()
+	{
+		Assert.True(Part001.Comm("WriteRegister", (byte)2, (byte)199));
+		Assert.True(Part001.Comm("WriteRegToEEPROM"));
+		int start = Part001.Log(form).Length;
+		form.Invoke(new Action(() => Part001.Invoke(form, "button_Restore_Defaults_Click", form, new EventArgs())));
+		Assert.True(SpinWait.SpinUntil(() => Part001.Log(form).Substring(start).Contains("Default values restored."), 20000), Part001.Log(form));
+		Assert.Equal(0xC5, Form1.m_RAM_Registers.touchthreshold);
+	}
+
 	[Fact]
 	public void TouchDisableEnableAndCalibrationMode()
 	{

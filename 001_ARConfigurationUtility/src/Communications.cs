@@ -171,7 +171,7 @@ namespace ARConfigurationUtility
         /// USART, I2C and SPI go through the PICkit Serial Analyzer, RS232USART through Form1's
         /// serial port, and USB through Tub.
         /// </summary>
-        public enum COMM_MODE {USART = 0, I2C = 1, SPI = 2, USB = 3, RS232USART = 4, DIGITIZER = 5, MOUSE = 6, NONE = 7, SRL = 8, VINCULUM = 9, EUSB_HID = 10};
+        public enum COMM_MODE {USART = 0, I2C = 1, SPI = 2, USB = 3, RS232USART = 4, DIGITIZER = 5, MOUSE = 6, NONE = 7, SRL = USART, VINCULUM = 9, EUSB_HID = 10};
 
         //*******************************************************************
         // Bootloader is a collection of bootloader access routines. 

@@ -416,9 +416,10 @@ namespace ARConfigurationUtility
             {
                 // Hides every picture except the front one while going full screen.
                 change_image_array_visibility(false);
-                if (m_gui_mode == GUI_MODE.PICTURE)
+                if (m_gui_mode == GUI_MODE.PICTURE || m_gui_mode == GUI_MODE.TOUCH_CALIBRATION)
                 {
                     panel_Pics.Visible = true;
+                    panel_Pics.BringToFront();
                 }
 
                 fullScreen();
@@ -432,7 +433,7 @@ namespace ARConfigurationUtility
                 // Leaving full screen also stops the slideshow.
                 toggleButton_Cycle_Pics.Pressed = false;
                 change_image_array_visibility(true);
-                if (m_gui_mode == GUI_MODE.PICTURE)
+                if (m_gui_mode == GUI_MODE.PICTURE || m_gui_mode == GUI_MODE.TOUCH_CALIBRATION)
                 {
                     panel_Pics.Visible = false;
                 }

@@ -241,6 +241,7 @@ namespace ARConfigurationUtility
             m_num_food_items = 0;
             m_food_total = 0.0;
             m_item_str = String.Empty;
+            m_decimal_is_in_str = false;
         }
 
         private void calculate_total(string p_new_item_name, double p_new_item_amount)
@@ -371,8 +372,8 @@ namespace ARConfigurationUtility
 
         private void button_Numdec_Click(object sender, System.EventArgs e)
         {
-            // Only one decimal point is allowed per entry. The flag is cleared by CL and by a
-            // successful Enter.
+            // Only one decimal point is allowed per entry. The flag is cleared by CL, by Clear and
+            // by a successful Enter.
             if (!m_decimal_is_in_str)
             {
                 add_to_numeric_item_line(".");
@@ -791,10 +792,11 @@ namespace ARConfigurationUtility
                     break;
                 case (Keys.Alt | Keys.U): //Restore Defaults
                     this.Cursor = Cursors.WaitCursor;
-                    // I2C, SPI and EUSB_HID erase the first half of the EEPROM. All other modes
-                    // erase the upper half.
+                    // I2C, SPI, USART and EUSB_HID erase the first half of the EEPROM. All other
+                    // modes erase the upper half.
                     if (Communications.m_CommMode == Communications.COMM_MODE.I2C ||
                         Communications.m_CommMode == Communications.COMM_MODE.SPI ||
+                        Communications.m_CommMode == Communications.COMM_MODE.USART ||
                         Communications.m_CommMode == Communications.COMM_MODE.EUSB_HID)
                     {
                         if (Communications.EraseFirstHalfEEPROM())
@@ -929,6 +931,7 @@ namespace ARConfigurationUtility
                     {
                         m_AR1100_FW_Update_In_Progress = true;
                         Firmware.m_thread_flash_AR1100.Invoke();
+                        m_AR1100_FW_Update_In_Progress = false;
                     }
                     else
                     {

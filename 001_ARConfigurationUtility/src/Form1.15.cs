@@ -711,7 +711,7 @@ namespace ARConfigurationUtility
             PICTURE,
             EQUALIZER,
             POS,
-            SALES, TOUCH_CALIBRATION, DEFAULT = CONFIG, IDLE = CONFIG, TOUCH = CONFIG
+            SALES, DEFAULT = CONFIG, IDLE = CONFIG, TOUCH = CONFIG, TOUCH_CALIBRATION = CONFIG
         };
 
         private enum EQUALIZER_POINTER_DIRECTION

@@ -678,7 +678,7 @@ namespace ARConfigurationUtility
             checkBox_Begin_Screen.Checked = Properties.Settings.Default.ShowBeginScreen;
             initialize_begin_screen();
 
-            if (Properties.Settings.Default.ShowBeginScreen)
+            if (Properties.Settings.Default.ShowBeginScreen && !demo_app)
             {
                 display_begin_window();
             }

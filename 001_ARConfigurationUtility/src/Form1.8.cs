@@ -664,6 +664,7 @@ namespace ARConfigurationUtility
 				{
 					Form1.m_AR1100_FW_Update_In_Progress = true;
 					Firmware.m_thread_flash_AR1100.Invoke();
+					Form1.m_AR1100_FW_Update_In_Progress = false;
 				}
 				else
 				{

@@ -37,7 +37,7 @@ namespace ARConfigurationUtility
 
                 this.Text = "Contoso AR Configuration Utility";
                 
-                ribbon1.TabPages[0].Text = "AR1100 Configuration";
+                Config.Text = "AR1100 Configuration";
                 button_Download_FW.Text = "Update AR1100 Fir&mware";
                 button_PKSA.Text = "Diagnostics";
                 button_PKSA.KeyTip = "AD";
@@ -60,7 +60,7 @@ namespace ARConfigurationUtility
 
                 this.Text = "Contoso AR Configuration Utility";
                 
-                ribbon1.TabPages[0].Text = "AR1100 Configuration";
+                Config.Text = "AR1100 Configuration";
 
                 button_PKSA.Visible = false;
                 button_Reset_PKSA.Visible = false;
@@ -82,7 +82,7 @@ namespace ARConfigurationUtility
                 button_Reset_PKSA.Visible = true;
 
                 this.Text = "Contoso AR Configuration Utility";
-                ribbon1.TabPages[0].Text = "AR1000 Configuration";
+                Config.Text = "AR1000 Configuration";
                 button_Download_FW.Text = "Update PKSA Fir&mware";
                 button_PKSA.Text = "PKSA";
                 button_PKSA.ScreenTip.Caption = "PICkit Serial Analyzer";
@@ -552,10 +552,11 @@ namespace ARConfigurationUtility
 
             this.Cursor = Cursors.WaitCursor;
 
-            // Analyzer-based modes (I2C, SPI and none) restore defaults by erasing the first half
-            // of the EEPROM; the AR1100 modes erase the upper half instead.
+            // Analyzer-based modes (I2C, SPI, USART and none) restore defaults by erasing the first
+            // half of the EEPROM; the AR1100 modes erase the upper half instead.
             if ((Communications.m_CommMode == Communications.COMM_MODE.I2C)  || 
                 (Communications.m_CommMode == Communications.COMM_MODE.SPI)  ||
+                (Communications.m_CommMode == Communications.COMM_MODE.USART)  ||
                 (Communications.m_CommMode == Communications.COMM_MODE.NONE))
             {
                 if (Communications.EraseFirstHalfEEPROM())

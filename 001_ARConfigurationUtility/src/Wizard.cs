@@ -1241,6 +1241,7 @@ namespace ARConfigurationUtility
                     // success. Status codes 1 to 3 then move through marks 2 to 4, and Next waits
                     // for status 4.
                     Form1.m_num_calibration_touches = 0;
+                    Settings.Default.NumCalPoints = 4;
                     if (Communications.EnterCalibrationMode(4) == true)
                     {
                         if (Communications.m_CommMode == Communications.COMM_MODE.USB

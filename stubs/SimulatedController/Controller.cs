@@ -92,9 +92,10 @@ namespace SimulatedController
             }
         }
 
+        // A change of USB mode restarts the device: it comes back with its registers from EEPROM (or defaults).
         public void SwitchUsbPid(ushort pid)
         {
-            Reenumerate(pid, null);
+            Reenumerate(pid, PowerUp);
         }
 
         public void Reset()

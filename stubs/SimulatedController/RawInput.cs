@@ -65,7 +65,8 @@ namespace SimulatedController
         }
 
         // A touch of the controller in mouse mode (called under the controller's lock, so it is only posted): Windows
-        // reports it as raw input from the controller, moves the pointer there and presses or releases the button.
+        // reports it as raw input from the controller, with the button bit of each report's pen state (as the device's
+        // other modes report it), moves the pointer there and presses or releases the button.
         internal static void Touch(bool down, int x, int y)
         {
             Control target = window;
@@ -78,7 +79,7 @@ namespace SimulatedController
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 injected = new Point(screen.X + x * screen.Width / 4096, screen.Y + y * screen.Height / 4096);
                 Cursor.Position = injected;
-                Deliver(controller, down == penDown ? 0 : (down ? 0x01 : 0x02), x * 65535 / 4095, y * 65535 / 4095, MOUSE_MOVE_ABSOLUTE);
+                Deliver(controller, down ? 0x01 : 0x02, x * 65535 / 4095, y * 65535 / 4095, MOUSE_MOVE_ABSOLUTE);
                 if (down != penDown)
                 {
                     Button(down);
