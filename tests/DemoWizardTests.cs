@@ -189,8 +189,10 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 		});
 	}
 
+	// From the Config tab's command panel, as the user opens it.
 	Form OpenWizard()
 	{
+		Drive.Tab(form, "Config");
 		Drive.Click(form, "button_Wizard");
 		Form wizard = Drive.Get<Form>(form, "m_wizard");
 		Assert.Equal("Welcome", wizard.Text);

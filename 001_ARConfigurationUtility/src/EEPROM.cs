@@ -438,6 +438,9 @@ namespace ARConfigurationUtility
 			dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Info;
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.Transparent;
 			dataGridViewCellStyle1.SelectionForeColor = System.Drawing.Color.Yellow;
+			// Mono draws a cell's text only if a whole line of the font fits in the box it leaves for it (8 or 9 pixels of
+			// a 13-pixel row); negative padding widens the box, centred on the cell. .NET takes negative padding as none.
+			dataGridViewCellStyle1.Padding = new System.Windows.Forms.Padding(0, -3, 0, -6);
 			dataGridView_Data.DefaultCellStyle = dataGridViewCellStyle1;
 			dataGridView_Data[0, 0].Selected = false;
 
