@@ -92,19 +92,19 @@ namespace SimulatedController
             }
         }
 
-        // A change of USB mode restarts the device: it comes back with its registers from EEPROM (or defaults).
         public void SwitchUsbPid(ushort pid)
         {
-            Reenumerate(pid, PowerUp);
+            Reenumerate(pid);
         }
 
         public void Reset()
         {
-            Reenumerate(homePid, PowerUp);
+            Reenumerate(homePid);
         }
 
-        // The device leaves the bus (UsbPid 0), then comes back under the new PID on a worker thread.
-        void Reenumerate(ushort pid, Action whileAway)
+        // The device restarts (registers from EEPROM, else defaults) and leaves the bus (UsbPid 0), then comes back
+        // under the new PID on a worker thread: a change of USB mode restarts it as a reset does.
+        void Reenumerate(ushort pid)
         {
             ushort old;
             int g;
@@ -114,10 +114,7 @@ namespace SimulatedController
                 homePid = pid;
                 present = false;
                 g = ++generation;
-                if (whileAway != null)
-                {
-                    whileAway();
-                }
+                PowerUp();
             }
             if (Family != ControllerFamily.AR1100)
             {
