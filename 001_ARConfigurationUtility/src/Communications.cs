@@ -338,10 +338,10 @@ namespace ARConfigurationUtility
             /// <summary>
             /// Receive state shared by the bootloader commands and the event handlers. The handlers
             /// append to m_read_data at m_listen_byte_count and signal m_data_is_ready once exactly
-            /// m_expected_byte_count bytes are in. The buffer holds 128 bytes, and anything past
-            /// that is dropped.
+            /// m_expected_byte_count bytes are in. The buffer holds 256 bytes, enough for the
+            /// largest Read reply, and anything past that is dropped.
             /// </summary>
-            static byte[] m_read_data = new byte[0x80];
+            static byte[] m_read_data = new byte[0x100];
             static uint m_listen_byte_count = 0;
             static uint m_expected_byte_count = 0;
             static AutoResetEvent m_data_is_ready = new AutoResetEvent(false);
@@ -3074,15 +3074,22 @@ namespace ARConfigurationUtility
                                 // Increment the EEPROM read address
                                 read_cmd[4] = (byte)((loop + 1) * 8);
                             }
+                            else
+                            {
+                                display_error_string("Error: data mismatch in ReadEEPROM");
+                                break;
+                            }
                         }
                         else
                         {
                             display_error_string("Error: reading data in ReadEEPROM");
+                            break;
                         }
                     }
                     else
                     {
                         display_error_string("Error: sending data in ReadEEPROM");
+                        break;
                     }
                 } // for loop
             }
