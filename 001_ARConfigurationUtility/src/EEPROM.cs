@@ -704,6 +704,16 @@ namespace ARConfigurationUtility
 			{
 				// Auto-Correct Data
 				m_EEPROM_Protection = true;
+				m_RegisterDataSum = 0;
+				for (int i = 1; i < 21; i++)
+				{
+					m_RegisterDataSum += Form1.m_EEPROM_ARRAY[i];
+				}
+				m_CalibrationDataSum = 0;
+				for (int i = 0x16; i < 0x28; i++)
+				{
+					m_CalibrationDataSum += Form1.m_EEPROM_ARRAY[i];
+				}
 				// Colours and locks are applied before correction, so the repaired cells are
 				// already protected.
 				UpdateGridColors();
