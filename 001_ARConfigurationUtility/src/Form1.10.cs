@@ -106,7 +106,10 @@ namespace ARConfigurationUtility
                     {
                         // The stored picture is a 32bppPArgb copy, and the thumbnail is made from
                         // that copy.
-                        m_gallery_data[m_pics_count].picture = Change_to_Bitmap32PArgb(System.Drawing.Image.FromFile(path));
+                        using (System.Drawing.Image loadedImage = System.Drawing.Image.FromFile(path))
+                        {
+                            m_gallery_data[m_pics_count].picture = Change_to_Bitmap32PArgb(loadedImage);
+                        }
 
                         GalleryItem galleryItem = new GalleryItem();
                         galleryItem.Image = create_thumbnail_from_image(m_gallery_data[m_pics_count].picture);
