@@ -186,6 +186,7 @@ namespace ARConfigurationUtility
             if (this.m_gui_mode == GUI_MODE.TOUCH_CALIBRATION)
             {
                 Graphics g = e.Graphics;
+                g.ResetTransform();
                 Pen blackPen = new Pen(Color.Azure);
 
                 bool use_touch_panel = true;
