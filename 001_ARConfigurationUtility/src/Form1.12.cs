@@ -56,7 +56,8 @@ namespace ARConfigurationUtility
 
         /// <summary>
         /// Stops a running slideshow first. While fewer than 10 pictures are shown, the image goes
-        /// into a new slot. At 10 it replaces the picture in the slot held by m_selected_pic_index.
+        /// into a new slot. At 10 it replaces the picture in the slot held by m_selected_pic_index,
+        /// or the front picture when none is selected.
         /// </summary>
         private void add_pic_to_panel(object p_image)
         {
@@ -73,6 +74,10 @@ namespace ARConfigurationUtility
                 {
                     m_num_of_pics_displayed++;
                     m_selected_pic_index = m_num_of_pics_displayed - 1;
+                }
+                else if (m_selected_pic_index == -1)
+                {
+                    m_selected_pic_index = m_picture_display_order_array[0];
                 }
 
                 m_current_pics_index = gallery_Pics.Items.IndexOf(image);
@@ -866,6 +871,10 @@ namespace ARConfigurationUtility
                     panel_Pics.Invalidate();
                 }
             }
+            else
+            {
+                m_gallery_image_mutex.ReleaseMutex();
+            }
         }
 
         /// <summary>
@@ -908,6 +917,10 @@ namespace ARConfigurationUtility
                     }
                     panel_Pics.Invalidate();
                 }
+            }
+            else
+            {
+                m_gallery_image_mutex.ReleaseMutex();
             }
         }
 
