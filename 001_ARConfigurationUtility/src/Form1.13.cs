@@ -542,8 +542,11 @@ namespace ARConfigurationUtility
 
                 if (m_scribble_cursor_hidden)
                 {
-                    Cursor.Hide();
-                    m_need_to_show_scribble = true;
+                    if (!m_need_to_show_scribble)
+                    {
+                        Cursor.Hide();
+                        m_need_to_show_scribble = true;
+                    }
                 }
             }
             else if ((activeControl != null) && (activeControl.Text == EqualizerDemo.Text))

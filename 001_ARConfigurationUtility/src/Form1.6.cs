@@ -945,9 +945,10 @@ namespace ARConfigurationUtility
                 ribbon1.Minimized = false;
                 setup_display_for_drawdemo();
 
-                // Entering the draw tab with the scribble cursor hidden hides the system cursor
-                // and marks that it must be shown again on leaving.
-                if (m_scribble_cursor_hidden)
+                // Entering the draw tab with the scribble cursor hidden hides the system cursor,
+                // unless a Hide is still outstanding, and marks that it must be shown again on
+                // leaving.
+                if (m_scribble_cursor_hidden && !m_need_to_show_scribble)
                 {
                     System.Windows.Forms.Cursor.Hide();
                     m_need_to_show_scribble = true;
