@@ -367,9 +367,17 @@ namespace ARConfigurationUtility
                 return;
             }
             Communications.display_status_string(false, Color.Blue, string.Format("Read single RAM register command sent.\n\n"));
-            // The offset text must be one or two hex digits, 00 to FF. Only an empty string is
-            // rejected above; any other non-hex or out-of-range text makes Convert.ToByte throw.
-            byte index = Convert.ToByte(textBox_Ram_Offset.Text, 16);
+            // The offset text must be one or two hex digits, 00 to FF; other text aborts the read.
+            byte index;
+            try
+            {
+                index = Convert.ToByte(textBox_Ram_Offset.Text, 16);
+            }
+            catch (Exception)
+            {
+                Communications.display_error_string("Ram offset must be a hex value from 00 to FF, read aborted.");
+                return;
+            }
 
             byte value = 0;
             if (Communications.ReadRegister(index, ref value))
@@ -422,9 +430,19 @@ namespace ARConfigurationUtility
                 return;
             }
             Communications.display_status_string(false, Color.Blue, string.Format("Write single RAM register command sent.\n\n"));
-            // Both fields are parsed as hex bytes, 00 to FF, and either one throws on bad text.
-            byte index = Convert.ToByte(this.textBox_Ram_Offset.Text, 16);
-            byte value = Convert.ToByte(this.textBox_Ram_Value.Text, 16);
+            // Both fields are parsed as hex bytes, 00 to FF; other text aborts the write.
+            byte index;
+            byte value;
+            try
+            {
+                index = Convert.ToByte(this.textBox_Ram_Offset.Text, 16);
+                value = Convert.ToByte(this.textBox_Ram_Value.Text, 16);
+            }
+            catch (Exception)
+            {
+                Communications.display_error_string("Ram offset and value must be hex values from 00 to FF, write aborted.");
+                return;
+            }
 
 
             if (!Communications.WriteRegister(index, value))
