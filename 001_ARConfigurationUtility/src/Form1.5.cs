@@ -21,7 +21,6 @@ namespace ARConfigurationUtility
         /// </summary>
         public void EnumerateOurMouse(Object state)
         {
-            raw_mouse_attempt_counter = 0;
             // Called on a timer
 
             // Uses the GetRawInputDeviceList to get a count of the number of devices
@@ -356,6 +355,7 @@ namespace ARConfigurationUtility
                 // Cleared up front so that any early return leaves setup marked as failed with no
                 // device type set.
                 m_setup_1100_worked = false;
+                m_USB1100_attached = false;
                 m_AR1100_is_a_digitizer = false;
                 m_AR1100_is_a_mouse = false;
                 label_PKSA.Text = "AR1100";
@@ -685,7 +685,7 @@ namespace ARConfigurationUtility
                         }
                         else if (m_AR1100_is_a_digitizer)
                         {
-                            for (int i = 0; i < 6; i++)
+                            for (int i = 0; i < temp_byte_count; i++)
                             {
                                 // Only the first byte of a 6-byte report is checked, and it must
                                 // be 0x02 or 0x03. Once the count is past zero, any byte is
@@ -773,7 +773,7 @@ namespace ARConfigurationUtility
                         }
                         else // not a digitizer
                         {
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < temp_byte_count; i++)
                             {
                                 // The first byte of a 5-byte report must be 0x80 or 0x81, and
                                 // every later byte must have bit 7 clear. A byte that breaks
@@ -1120,6 +1120,7 @@ namespace ARConfigurationUtility
                 {
                     // Any exception, on the saved port or during the scan, ends the whole search
                     // here. The message names the port being tried at that moment.
+                    Communications.m_display_error_messages = true;
                     string comm_str = String.Format("Error: could not open com port {0} at {1} baud.", ARConfigurationUtility.Properties.Settings.Default.COMMPort, ARConfigurationUtility.Properties.Settings.Default.BaudRate.ToString());
                     Communications.display_error_string(comm_str);
                     if (m_wizard_is_displayed)

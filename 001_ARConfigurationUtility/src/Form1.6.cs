@@ -669,6 +669,7 @@ namespace ARConfigurationUtility
                             {
                                 // since we are going to interfere with any data burst, we need to kill our data collection thread
                                 raw_Timer.Change(-1, -1);
+                                raw_mouse_attempt_counter = 0;
                                 raw_Timer.Change(0, MAX_NUM_SCRIBBLE_LINES);
 
                                 Communications.display_status_string(false, Color.Blue, "USB AR1100 Mouse Detected . . ");
