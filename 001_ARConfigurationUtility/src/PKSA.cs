@@ -321,9 +321,8 @@ namespace ARConfigurationUtility
 
 			label_Baud.Text = string.Format(" Actual BitRate: {0:#.##}", dSPI_bitRateInMhz) + strScale;
 
-			// The text box gets the same number without a unit, so it holds kHz or MHz depending
-			// on the branch above.
-			textBox_Baud_USA.Text = String.Format("{0:0.00}", dSPI_bitRateInMhz);
+			// The text box always holds the rate in kHz, the unit the Update button parses.
+			textBox_Baud_USA.Text = String.Format("{0:0.00}", 20000.0 / dSPI_Prescale / dSPI_Scale);
 		}
 
 		///////////////////////////////////////////////////////////////////////
@@ -1170,7 +1169,14 @@ namespace ARConfigurationUtility
             }
             else
             {
-                m_connections.BringToFront();
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is Connections)
+                    {
+                        f.BringToFront();
+                        break;
+                    }
+                }
             }
         }
 
