@@ -632,6 +632,10 @@ namespace ARConfigurationUtility
                         checkBox_profile.Visible = true;
                         checkBox_profile.Checked = true;
                         comboBox_csv.Visible = true;
+                        if (comboBox_csv.SelectedIndex < 0 && comboBox_csv.Items.Count > 0)
+                        {
+                            comboBox_csv.SelectedIndex = 0;
+                        }
                         this.Text = "Default Configuration Register Profile";
                         button_Next.Text = "Next >";
                         break;
