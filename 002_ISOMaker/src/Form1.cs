@@ -183,10 +183,9 @@ namespace ISO_Maker
 
                 }
 
-                // The save dialog's result is not checked here. If it is cancelled, FileName keeps
-                // its previous value, which may be empty, and that value is still passed as the
-                // output path.
-                sfd.ShowDialog();
+                // The save dialog's result is checked here. If it is cancelled, nothing is run.
+                if (sfd.ShowDialog() == DialogResult.Cancel)
+                    return;
                 TextBox2.Text = sfd.FileName.ToString();
                 // TextBox5 keeps the chosen output path after TextBox2 is cleared below, and the
                 // Burn ISO handler reads only TextBox5.
@@ -258,7 +257,8 @@ namespace ISO_Maker
                     Timer1.Enabled = false;
                     return;
                 }
-
+                TextBox2.Text = sfd.FileName.ToString();
+                TextBox5.Text = TextBox2.Text;
 
                 path = "cdimg.exe -l" + label + " -h -n -o -m " + My.Resources.Resources.quotes.ToString() + TextBox1.Text + My.Resources.Resources.quotes.ToString() + " " + My.Resources.Resources.quotes.ToString() + TextBox2.Text + My.Resources.Resources.quotes.ToString();
                 Timer1.Enabled = true;
@@ -308,11 +308,11 @@ namespace ISO_Maker
 
         private void xp_CheckedChanged(object sender, EventArgs e)
         {
-            // This handler runs for both check and uncheck. Each box clears the other, which keeps
-            // at most one bundled boot sector selected at a time.
+            // This handler runs for both check and uncheck. Ticking a box clears the other, which
+            // keeps at most one bundled boot sector selected at a time.
             if ((xp.Enabled == false))
                 Interaction.MsgBox("'xpboot.img' file is missing, application does not allows to use this option.", MsgBoxStyle.Exclamation, "Error");
-            else if ((vista.Checked == true))
+            else if (xp.Checked && (vista.Checked == true))
                 vista.Checked = false;
         }
 
@@ -320,7 +320,7 @@ namespace ISO_Maker
         {
             if ((vista.Enabled == false))
                 Interaction.MsgBox("'vistaboot.img' file is missing, application does not allows to use this option.", MsgBoxStyle.Exclamation, "Error");
-            else if ((xp.Checked == true))
+            else if (vista.Checked && (xp.Checked == true))
                 xp.Checked = false;
         }
 
