@@ -324,6 +324,8 @@ public class DemoWizardTests : IClassFixture<DemoFixture>
 				Control combo = Drive.Get<Control>(wizard, "comboBox_csv");
 				Assert.True(combo.Visible);
 				IList names = Drive.Get<IList>(combo, "Items").Cast<object>().Select(o => o.ToString()).ToList();
+				// Until one is chosen, the first profile listed is the one to write.
+				Assert.Equal(names[0], Wizard.m_profile_to_be_loaded);
 				combo.GetType().GetProperty("SelectedIndex").SetValue(combo, names.IndexOf("Test-Profile-B.csv"));
 				Assert.Equal("Communication Verified", Next(wizard));
 				Assert.Contains("Loaded profile Test-Profile-B.csv", Part001.Log(form));

@@ -57,10 +57,11 @@ public class IsoMakerTests : IDisposable
 		return (T)typeof(Form1).GetProperty(name, Any).GetValue(form);
 	}
 
-	// Runs a handler of Form1; message boxes it shows are recorded and closed, save dialogs are answered with Save.
-	void Click(string handler)
+	// Runs a handler of Form1; message boxes it shows are recorded and closed, save dialogs are answered with Save
+	// (under the given file names, one a dialog).
+	void Click(string handler, params string[] fileNames)
 	{
-		TestSupport.AnswerDialogs(() => typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty }), messages);
+		TestSupport.AnswerDialogs(() => typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty }), messages, fileNames);
 	}
 
 	static string Run(string program, string args)
@@ -81,14 +82,18 @@ public class IsoMakerTests : IDisposable
 		return done();
 	}
 
-	// Create runs cdimg without waiting: the ISO is complete once its last file reads back.
+	// Create runs cdimg without waiting: the ISO is complete once its last file reads back. A non-bootable image asks
+	// for its file twice, and the second answer is where it goes.
 	string Create(string label)
 	{
 		string iso = Path.Combine(dir, "out.iso");
 		Get<Elegant.Ui.TextBox>("TextBox1").Text = Path.Combine(dir, "src");
 		Get<Elegant.Ui.TextBox>("TextBox3").Text = label;
 		Get<SaveFileDialog>("sfd").FileName = iso;
-		Click("Button9_Click");
+		if (Get<Elegant.Ui.CheckBox>("CheckBox1").Checked)
+			Click("Button9_Click", iso);
+		else
+			Click("Button9_Click", Path.Combine(dir, "first.iso"), iso);
 		Assert.Empty(messages);
 		Assert.Equal(iso, Get<Elegant.Ui.TextBox>("TextBox5").Text);
 		Assert.True(WaitFor(() => File.Exists(iso) && Run("isoinfo", "-i " + iso + " -x /TWO.TXT;1") == "two"));
@@ -120,6 +125,21 @@ public class IsoMakerTests : IDisposable
 		Assert.Contains("El Torito", info);
 		Assert.Contains("No Emulation", info);
 		Assert.DoesNotContain("BOOT", Run("isoinfo", "-l -i " + iso));
+	}
+
+	[Fact]
+	public void CreateBootableFromBundledBootSector()
+	{
+		File.WriteAllBytes(Path.Combine(dir, "xpboot.img"), new byte[2048]);
+		File.WriteAllBytes(Path.Combine(dir, "vistaboot.img"), new byte[2048]);
+		form.Dispose();
+		form = Open();
+		Get<Elegant.Ui.CheckBox>("CheckBox1").Checked = true;
+		Get<Elegant.Ui.CheckBox>("xp").Checked = true;
+		// Ticking the other bundled boot sector takes its place.
+		Get<Elegant.Ui.CheckBox>("vista").Checked = true;
+		Assert.False(Get<Elegant.Ui.CheckBox>("xp").Checked);
+		Assert.Contains("El Torito", Run("isoinfo", "-d -i " + Create("Vista")));
 	}
 
 	[Fact]

@@ -173,7 +173,14 @@ public class PksaCommunicationsTests : IClassFixture<PksaFixture>
 		Click(pksa, "button1_Click");
 		watch.Join();
 		Assert.True(flashed);
+
+		// The Connections window outlives the bridge window that opened it; the next bridge window brings it to the front.
+		Click(pksa, "button_Connections_Click");
 		Ui(() => { pksa.Close(); return null; });
+		Click(form, "button_PKSA_Click");
+		pksa = (Form)Get(form, "m_pksa");
+		Click(pksa, "button_Connections_Click");
+		Ui(() => { Application.OpenForms.OfType<Connections>().Single().Close(); pksa.Close(); return null; });
 	}
 
 	static string Record(int address, int type, params byte[] data)

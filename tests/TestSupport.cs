@@ -38,9 +38,11 @@ static class TestSupport
 	}
 
 	// Runs an action on the UI thread while a timer answers the modal windows it opens: message boxes are recorded
-	// and closed, file dialogs get fileName (if given) and are accepted with Save or Open, any other is closed.
-	public static void AnswerDialogs(Action action, List<string> messages, string fileName = null)
+	// and closed, file dialogs get the next of fileNames (the last one again once they run out, none if none is given)
+	// and are accepted with Save or Open, any other is closed.
+	public static void AnswerDialogs(Action action, List<string> messages, params string[] fileNames)
 	{
+		int named = 0;
 		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
 		{
 			timer.Tick += delegate
@@ -52,8 +54,8 @@ static class TestSupport
 						messages.Add((string)text.GetValue(open));
 					ComboBox name = open.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
 					Button accept = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-					if (name != null && fileName != null)
-						name.Text = fileName;
+					if (name != null && fileNames.Length > 0)
+						name.Text = fileNames[Math.Min(named++, fileNames.Length - 1)];
 					if (accept != null)
 						accept.PerformClick();
 					else
