@@ -40,7 +40,6 @@ namespace ARConfigurationUtility
             }
 
             ushort pksa_BL_fw_version = 0;
-            string pksaBLFWString = "";
             string pksaFWString = "";
             string st;
 
@@ -914,8 +913,6 @@ namespace ARConfigurationUtility
 
         private void ribbon1_CurrentTabPageChanged(object sender, EventArgs e)
         {
-            Type type = e.GetType();
-
             // m_mouseWasUsedForTab makes exactly one tab change be ignored, then is cleared.
             if (m_mouseWasUsedForTab)
             {
