@@ -704,16 +704,7 @@ namespace ARConfigurationUtility
 			{
 				// Auto-Correct Data
 				m_EEPROM_Protection = true;
-				m_RegisterDataSum = 0;
-				for (int i = 1; i < 21; i++)
-				{
-					m_RegisterDataSum += Form1.m_EEPROM_ARRAY[i];
-				}
-				m_CalibrationDataSum = 0;
-				for (int i = 0x16; i < 0x28; i++)
-				{
-					m_CalibrationDataSum += Form1.m_EEPROM_ARRAY[i];
-				}
+				CalculateMapSums();
 				// Colours and locks are applied before correction, so the repaired cells are
 				// already protected.
 				UpdateGridColors();
@@ -825,7 +816,22 @@ namespace ARConfigurationUtility
 			// before the sums below.
 			read_EEPROM();
 
-            m_RegisterDataSum = 0;
+			CalculateMapSums();
+
+			// Correct EEPROM Map
+			Correct_EEPROM_Map_Data();
+
+			set_LED(ON);
+			this.Cursor = Cursors.Default;
+		}
+
+		/// <summary>
+		/// Sums the register block (1..20) and the calibration block (0x16..0x27) of the array,
+		/// the running tallies UpdateMirrorAndCheckSumMapValues adjusts on each protected edit.
+		/// </summary>
+		private void CalculateMapSums()
+		{
+			m_RegisterDataSum = 0;
 			for(int i=1; i < 21; i++)
 			{
 				m_RegisterDataSum += Form1.m_EEPROM_ARRAY[i];
@@ -836,12 +842,6 @@ namespace ARConfigurationUtility
 			{
 				m_CalibrationDataSum += Form1.m_EEPROM_ARRAY[i];
 			}
-
-			// Correct EEPROM Map
-			Correct_EEPROM_Map_Data();
-
-			set_LED(ON);
-			this.Cursor = Cursors.Default;
 		}
 
         
