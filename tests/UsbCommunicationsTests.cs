@@ -130,18 +130,22 @@ public class UsbCommunicationsTests : IClassFixture<DemoFixture>
 	{
 		int index = -1;
 		byte bad = 0;
-		MethodInfo deviceSends = typeof(Tub.Device).Assembly.GetType("Tub.Bus").GetMethod("OnOutput", BindingFlags.Static | BindingFlags.NonPublic);
-		Tub.USBRead.ReadFIFOUpdated corrupt = count =>
+		Type bus = typeof(Tub.Device).Assembly.GetType("Tub.Bus");
+		object device = bus.GetField("Controller", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		EventInfo output = device.GetType().GetEvent("Output");
+		Action<byte[]> deviceSends = (Action<byte[]>)Delegate.CreateDelegate(typeof(Action<byte[]>), bus.GetMethod("OnOutput", BindingFlags.Static | BindingFlags.NonPublic));
+		// The Init reply is spoiled on its way from the device to the bus, so no other report that comes in is taken for it.
+		Action<byte[]> corrupt = reply =>
 		{
-			if (index < 0)
-				return;
-			byte[] reply = new byte[count];
-			Tub.USBRead.Retrieve_FIFO_Data(ref reply, count);
-			reply[index] = bad;
-			index = -1;
-			deviceSends.Invoke(null, new object[] { reply });
+			if (index >= 0 && reply.Length == 4 && reply[3] == 0xF1)
+			{
+				reply[index] = bad;
+				index = -1;
+			}
+			deviceSends(reply);
 		};
-		Tub.USBRead.FIFOHasBeenUpdated += corrupt;
+		output.RemoveEventHandler(device, deviceSends);
+		output.AddEventHandler(device, corrupt);
 		try
 		{
 			Bootloader(() =>
@@ -157,7 +161,8 @@ public class UsbCommunicationsTests : IClassFixture<DemoFixture>
 		}
 		finally
 		{
-			Tub.USBRead.FIFOHasBeenUpdated -= corrupt;
+			output.RemoveEventHandler(device, corrupt);
+			output.AddEventHandler(device, deviceSends);
 		}
 		string log = Part001.Log(form);
 		Assert.Contains("Response: [54][02][00][F1]", log);
