@@ -23,7 +23,8 @@ namespace ARConfigurationUtility
 		/// </summary>
 		public static thread_set_pksa_expert_mode m_thread_set_pksa_expert_mode;
 
-        Connections m_connections;
+        // Static like Form1.m_connections_is_displayed, so every bridge window reaches the one open window.
+        static Connections m_connections;
 
 		/// <summary>
 		/// Becomes true after the first successful read and is never cleared. Until then
@@ -1169,14 +1170,7 @@ namespace ARConfigurationUtility
             }
             else
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is Connections)
-                    {
-                        f.BringToFront();
-                        break;
-                    }
-                }
+                m_connections.BringToFront();
             }
         }
 
