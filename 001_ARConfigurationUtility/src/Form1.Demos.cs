@@ -540,13 +540,10 @@ namespace ARConfigurationUtility
                 this.ribbon1.Minimized = false;
                 setup_display_for_drawdemo();
 
-                if (m_scribble_cursor_hidden)
+                if (m_scribble_cursor_hidden && !m_need_to_show_scribble)
                 {
-                    if (!m_need_to_show_scribble)
-                    {
-                        Cursor.Hide();
-                        m_need_to_show_scribble = true;
-                    }
+                    Cursor.Hide();
+                    m_need_to_show_scribble = true;
                 }
             }
             else if ((activeControl != null) && (activeControl.Text == EqualizerDemo.Text))
