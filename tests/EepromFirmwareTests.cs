@@ -174,6 +174,14 @@ public class EepromFirmwareTests : IDisposable
 			File.WriteAllText(Path.Combine(dir, "q.txt"), "1,2\t0A  zz\nff\n");
 			WithFile(ee, "openToolStripMenuItem_Click", Path.Combine(dir, "q.txt"));
 			Assert.Equal(new[] { "01", "02", "0A", "zz", "FF", "-" }, Enumerable.Range(0, 6).Select(i => Text(ee, i)).ToArray());
+
+			// Save then writes nothing to the device and leaves the light off.
+			Assert.True(Part001.Comm("ReadEEPROM"));
+			byte[] device = (byte[])Form1.m_EEPROM_ARRAY.Clone();
+			Drive.Click(ee, "button_Save");
+			Assert.True(Part001.Comm("ReadEEPROM"));
+			Assert.Equal(device, Form1.m_EEPROM_ARRAY);
+			Assert.Equal(25, Drive.Get<Dundas.Gauges.WinControl.GaugeContainer>(ee, "gaugeContainer_Status").StateIndicators[0].Value);
 		});
 	}
 

@@ -65,6 +65,34 @@ public class SerialCommunicationsTests : IClassFixture<SerialFixture>
 		Assert.True(Search());
 	}
 
+	// A saved port that cannot be opened, and one listed before the controller's port whether the system lists ports
+	// by name, oldest or newest first: the search goes on to the controller's port.
+	[Fact]
+	public void SearchGoesPastPortsThatCannotBeOpened()
+	{
+		string[] broken = { "/dev/ttyS6", "/dev/ttyS7" };
+		try
+		{
+			Link(broken[0]);
+			fixture.StopController();
+			fixture.StartController();
+			Link(broken[1]);
+			Part001.Setting("COMMPort", broken[1]);
+			Assert.True(Search());
+			Assert.Equal(SerialFixture.Port, Form1.m_serialPort.PortName);
+		}
+		finally
+		{
+			Array.ForEach(broken, File.Delete);
+			Part001.Setting("COMMPort", SerialFixture.Port);
+		}
+	}
+
+	static void Link(string port)
+	{
+		Process.Start("ln", "-sf /nonexistent-port " + port).WaitForExit();
+	}
+
 	// Form1's port search (setup_comPort), run on the form's thread as the begin screen runs it.
 	bool Search()
 	{

@@ -536,9 +536,10 @@ namespace ARConfigurationUtility
 
 		/// <summary>
 		/// Copies p_byte_count cells from offset p_index into p_data_array, which must hold at
-		/// least that many bytes. Negative offsets give 0.
+		/// least that many bytes. Negative offsets give 0. Returns false at the first cell that
+		/// isn't hex.
 		/// </summary>
-		internal void get_bytes_from_datagrid(int p_index, uint p_byte_count, ref byte[] p_data_array)
+		internal bool get_bytes_from_datagrid(int p_index, uint p_byte_count, ref byte[] p_data_array)
 		{
 			int array_index = 0;
 			for (int i = p_index; i < (p_index + p_byte_count); i++)
@@ -561,10 +562,11 @@ namespace ARConfigurationUtility
 						Communications.display_error_string("Invalid byte given.");
 						// Copying stops at the first cell that isn't hex, so the rest of the array
 						// keeps its previous contents.
-						break;
+						return false;
 					}
 				}
 			}
+			return true;
 		}
 
 		private void EEPROM_FormClosing(object sender, FormClosingEventArgs e)
@@ -902,19 +904,17 @@ namespace ARConfigurationUtility
 			}
 
 			this.Cursor = Cursors.WaitCursor;
-			save_to_EE();
-			set_LED(ON);
+			if (save_to_EE()) set_LED(ON);
 			this.Cursor = Cursors.Default;
         }
 
         /// <summary>
         /// The grid is the source. Its text is parsed into the array and the whole array is written
-        /// to the device.
+        /// to the device, unless a cell isn't hex.
         /// </summary>
         private bool save_to_EE()
         {
-            get_bytes_from_datagrid(0, 256, ref Form1.m_EEPROM_ARRAY);			
-            return Communications.WriteEntireEEPROM();
+            return get_bytes_from_datagrid(0, 256, ref Form1.m_EEPROM_ARRAY) && Communications.WriteEntireEEPROM();
         }
 
         private void toolStripButton_Clear_Click(object sender, System.EventArgs e)

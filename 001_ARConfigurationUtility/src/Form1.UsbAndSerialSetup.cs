@@ -957,9 +957,9 @@ namespace ARConfigurationUtility
                         m_serialPort = new SerialPort(ARConfigurationUtility.Properties.Settings.Default.COMMPort,
                                         ARConfigurationUtility.Properties.Settings.Default.BaudRate,
                                         Parity.None, 8, StopBits.One);
-                        // Open throws when the port cannot be opened, and that exception goes to
-                        // the catch at the end.
-                        if (!(m_serialPort.IsOpen)) m_serialPort.Open();
+                        // A port that cannot be opened (busy or in use by another program) is
+                        // reported below, and the scan of the other ports goes on.
+                        try { if (!(m_serialPort.IsOpen)) m_serialPort.Open(); } catch (Exception) { }
                         if ((m_serialPort != null) && (m_serialPort.IsOpen))
                         {
                             m_serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(Handle_Serial_Event_Data);
@@ -1041,7 +1041,7 @@ namespace ARConfigurationUtility
                             m_serialPort = new SerialPort(ARConfigurationUtility.Properties.Settings.Default.COMMPort,
                                 ARConfigurationUtility.Properties.Settings.Default.BaudRate,
                                 Parity.None, 8, StopBits.One);
-                            if (!(m_serialPort.IsOpen)) m_serialPort.Open();
+                            try { if (!(m_serialPort.IsOpen)) m_serialPort.Open(); } catch (Exception) { }
                             if ((m_serialPort != null) && (m_serialPort.IsOpen))
                             {
                                 m_serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(Handle_Serial_Event_Data);
