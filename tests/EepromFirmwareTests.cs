@@ -137,6 +137,7 @@ public class EepromFirmwareTests : IDisposable
 			Assert.Equal(0x7B, Register(2));
 			Assert.True(Part001.Comm("WriteRegister", (byte)2, threshold));
 
+			Drive.Call(ee, "toolStripButton_Clear_Click", ee, new EventArgs());
 			Drive.Click(ee, "button_Erase");
 			Drive.Call(ee, "toolStripButton_Clear_Click", ee, new EventArgs());
 			Drive.Click(ee, "button_Read");

@@ -1110,8 +1110,10 @@ namespace ARConfigurationUtility
 			button_Write_Registers.Enabled = false;
 			this.Invalidate();
 
-			// The erase reaches the device only through this save of the grid.
-			save_to_EE();
+			// The erase reaches the device only through this write of the grid. Where offsets 254
+			// and 255 aren't hex (as after Clear Display), the array keeps its bytes there.
+			get_bytes_from_datagrid(0, 256, ref Form1.m_EEPROM_ARRAY);
+			Communications.WriteEntireEEPROM();
 
 			if((Communications.m_CommMode == Communications.COMM_MODE.I2C) || 
 			   (Communications.m_CommMode == Communications.COMM_MODE.SPI) ||
